@@ -43,7 +43,7 @@ namespace ReboundAnalyzer
             // Four heading rows, at least ten area rows, then five condition rows and the sign
             // row. All rows are created at once, so every GetRow below must stay inside this
             // count. Adding a trailing row means raising the 6.
-            int rowCount = 4 + Math.Max(para.ceQu, 10) + 6;
+            int rowCount = 4 + Math.Max((int)para.ceQu, 10) + 6;
             int colCount = 83;
             // Integer division gives 15038 / 83 = 181 dxa per grid column, so the table comes out
             // 15023 dxa wide, 15 short of tableWidth. Every cell span below is a multiple of this

@@ -33,7 +33,7 @@ namespace ReboundAnalyzer
 
             // 2. 获取项目/人员数据
             ProjectInfoModel proj = GlobalProjectData.CurrentProject;
-            ProjectPersonAssign assign = GlobalPersonData.CurrentAssign;
+            PersonAssignModel assign = GlobalPersonData.CurrentAssign;
 
             // 3. 遍历选中构件生成报表
             foreach (int selIdx in selIdxList)
@@ -46,7 +46,7 @@ namespace ReboundAnalyzer
                 csGlobal.ruleDef[] gjRule = new csGlobal.ruleDef[1];
                 // The rule is looked up by rs.para.guiChen into a one-element array. Its code is
                 // printed as the test basis in row 1.
-                ReboundDll.ht_func_get_rule_dll((ushort)rs.para.guiChen, gjRule);
+                ReboundDll.ht_func_get_rule_dll(rs.para.guiChen, gjRule);
                 string ruleName = BinStructHelper.SByteToString(gjRule[0].RuleName);
                 string ruleCode = BinStructHelper.SByteToString(gjRule[0].RuleCode);
 

@@ -13,7 +13,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static csGlobal;
+using static ReboundAnalyzer.csGlobal;
 
 namespace ReboundAnalyzer
 {

@@ -148,6 +148,7 @@ namespace ReboundAnalyzer
             this.dgvComponent.CellContentClick += dgvComponent_CellContentClick;
             this.dtpCast.ValueChanged += this.DateControl_Changed;
             this.dtpTest.ValueChanged += this.DateControl_Changed;
+            chkCol.DataSource = FrmCustomCompType.CompTypes;
         }
 
         private void FrmMain_Load(object sender, EventArgs e)
