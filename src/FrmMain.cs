@@ -557,12 +557,13 @@ namespace ReboundAnalyzer
                     else
                         coreDisplay = item.qianDu_Area[i].str.ToString("0.0");
 
-                    // The values must follow the column order. coreDisplay fills the raw-strength
+                    // The values must follow the column order. Readings go in as text, so whatever is
+                    // typed reaches DgvDebound_CellEndEdit for its checks. coreDisplay fills the raw-strength
                     // column, the pump correction and final strength come next, and "--" fills the
                     // core column. The last column gets no value and stays empty.
                     object[] deboundRow = {
-                        i+1, row16[0],row16[1],row16[2],row16[3],row16[4],row16[5],row16[6],row16[7],
-                        row16[8],row16[9],row16[10],row16[11],row16[12],row16[13],row16[14],row16[15],
+                        i+1, row16[0].ToString(),row16[1].ToString(),row16[2].ToString(),row16[3].ToString(),row16[4].ToString(),row16[5].ToString(),row16[6].ToString(),row16[7].ToString(),
+                        row16[8].ToString(),row16[9].ToString(),row16[10].ToString(),row16[11].ToString(),row16[12].ToString(),row16[13].ToString(),row16[14].ToString(),row16[15].ToString(),
                         c1.ToString("0.0"),c2.ToString("0.0"),c3.ToString("0.0"),
                         carbAvg.ToString("0.0"), carbAvgTotal.ToString("0.0"),
                         rebound.ToString("0.0"),

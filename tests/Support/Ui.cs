@@ -15,10 +15,11 @@ namespace ReboundAnalyzer.Tests
 
         static Ui()
         {
+            // The loader marshals 4000 records on the stack, as on the program's main thread.
             var thread = new Thread(() =>
             {
                 foreach (Action action in Work.GetConsumingEnumerable()) action();
-            });
+            }, 64 * 1024 * 1024);
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
