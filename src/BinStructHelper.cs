@@ -91,9 +91,9 @@ namespace ReboundAnalyzer
             for (int i = 0; i < destBuf.Length; i++)
                 destBuf[i] = 0;
 
-            // A null source is written as an empty string, and ASCII encoding turns each non-ASCII
-            // character into '?'.
-            byte[] bytes = Encoding.ASCII.GetBytes(src ?? "");
+            // A null source is written as an empty string; GB2312 matches the decoders above, so
+            // Chinese names read back as typed.
+            byte[] bytes = Encoding.GetEncoding("GB2312").GetBytes(src ?? "");
             // At most Length - 1 bytes are copied, so the last byte always stays zero as a
             // terminator.
             int copyLen = Math.Min(bytes.Length, destBuf.Length - 1);

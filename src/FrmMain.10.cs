@@ -392,7 +392,7 @@ public partial class FrmMain : Form
         // chkOrder
         // 
         chkOrder.FormattingEnabled = true;
-        chkOrder.Items.AddRange(new object[] { "从左到右", "从上到下", "对称布置", "其他布置" });
+        chkOrder.Items.AddRange(new object[] { "从左到右", "从上到下", "对称分布", "其他布置" });
         chkOrder.Location = new Point(622, 90);
         chkOrder.Name = "chkOrder";
         chkOrder.Size = new Size(73, 20);

@@ -683,8 +683,11 @@ namespace ReboundAnalyzer
                 case "板":
                     p.type = (int)4;
                     break;
-                default:
+                case "承台":
                     p.type = (int)5;
+                    break;
+                default:
+                    p.type = (int)6;
                     break;
 
             }
