@@ -270,7 +270,7 @@ namespace ReboundAnalyzer
             XWPFTableRow bottomRow3 = table.GetRow(row++);
             NpoiTableExt.SetRowAlignment(table, row - 1, ParagraphAlignment.CENTER);
             NpoiTableExt.MergeHorizontal(table, row - 1, 0, 5); bottomRow3.GetCell(0).SetText("监理单位");
-            NpoiTableExt.MergeHorizontal(table, row - 1, 6, 25); bottomRow3.GetCell(6).SetText(proj.ConstructUnit);
+            NpoiTableExt.MergeHorizontal(table, row - 1, 6, 25); bottomRow3.GetCell(6).SetText(proj.SuperviseUnit);
             NpoiTableExt.MergeHorizontal(table, row - 1, 26, 32); bottomRow3.GetCell(26).SetText("检测原因");
             NpoiTableExt.MergeHorizontal(table, row - 1, 33, 39); bottomRow3.GetCell(33).SetText(proj.TestReason);
             NpoiTableExt.MergeHorizontal(table, row - 1, 40, 45); bottomRow3.GetCell(40).SetText("率定值(前/后)");
