@@ -241,9 +241,9 @@ namespace ReboundAnalyzer
             {
                 // The member column (grid columns 0 to 3) is merged down every area row. The
                 // leading line breaks push the member number towards the middle of that tall cell.
-                // The number comes from txtCompNo, as on page two, not from compName.
+                // The number comes from the member's compNo, as on page two, not from compName.
                 NpoiTableExt.MergeRect(table, 4, 4 + rowsToProcess - 1, 0, 3);
-                NpoiTableExt.SetMultiLineText(table.GetRow(4).GetCell(0), "\n\n\n\n" + this.txtCompNo.Text, 9, ParagraphAlignment.CENTER);               
+                NpoiTableExt.SetMultiLineText(table.GetRow(4).GetCell(0), "\n\n\n\n" + BinStructHelper.SByteToString(para.compNo), 9, ParagraphAlignment.CENTER);               
                 NpoiTableExt.SetRegionBordersVisible(table, 0, 3, 4, 4 + rowsToProcess - 1, true);
             }
 
@@ -445,7 +445,7 @@ namespace ReboundAnalyzer
             startCol = endCol + 1;
             endCol = sumColCount - 1;
             NpoiTableExt.MergeHorizontal(sumTable, sumRow - 1, startCol, endCol);
-            sumInfoRow1.GetCell(startCol).SetText(this.txtCompNo.Text);
+            sumInfoRow1.GetCell(startCol).SetText(BinStructHelper.SByteToString(para.compNo));
 
             XWPFTableRow sumInfoRow2 = sumTable.GetRow(sumRow++);
             NpoiTableExt.SetRowAlignment(sumTable, sumRow - 1, ParagraphAlignment.CENTER);

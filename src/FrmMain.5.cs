@@ -77,7 +77,7 @@ namespace ReboundAnalyzer
                 MergeHorizontal(tableKs, 0, 13, 15);
                 fixRow.GetCell(13).SetText("设计等级");
                 MergeHorizontal(tableKs, 0, 16, 22);
-                fixRow.GetCell(16).SetText(cbxGrade.Text);
+                fixRow.GetCell(16).SetText(BinStructHelper.SByteToString(para.level));
 
                 //第1行
                 fixRow = tableKs.GetRow(1);
@@ -130,7 +130,7 @@ namespace ReboundAnalyzer
                 //第5行开始的数据行：
                 fixRow = tableKs.GetRow(5);
                 SetRowAlignment(tableKs, 5, ParagraphAlignment.CENTER);
-                fixRow.GetCell(0).SetText(txtCompNo.Text);
+                fixRow.GetCell(0).SetText(BinStructHelper.SByteToString(para.compNo));
                 for (int i = 0; i < minRow; i++)
                 {
                     int iRow = 5 + i;
@@ -200,7 +200,7 @@ namespace ReboundAnalyzer
 
 
                 // minRow is at least 10 here, so column 0 is always merged across every data row.
-                // txtCompNo, written into row 5, then spans the whole block.
+                // The member number, written into row 5, then spans the whole block.
                 if (minRow > 1)
                 {
                     //在第0列合并 5行 到 (5+空行数-1)
@@ -512,7 +512,7 @@ namespace ReboundAnalyzer
                 NpoiTableExt.MergeHorizontal(tableKs, 0, 13, 16);
                 fixRow.GetCell(13).SetText("设计等级");
                 NpoiTableExt.MergeHorizontal(tableKs, 0, 17, 22);
-                fixRow.GetCell(17).SetText(cbxGrade.Text);
+                fixRow.GetCell(17).SetText(BinStructHelper.SByteToString(para.level));
 
                 //第1行
                 fixRow = tableKs.GetRow(1);

@@ -77,7 +77,7 @@ namespace ReboundAnalyzer
                 NpoiTableExt.MergeHorizontal(table, 0, 13, 15);
                 row0.GetCell(13).SetText("设计等级");
                 NpoiTableExt.MergeHorizontal(table, 0, 16, 22);
-                row0.GetCell(16).SetText(cbxGrade.Text);
+                row0.GetCell(16).SetText(BinStructHelper.SByteToString(para.level));
 
                 XWPFTableRow row1r = table.GetRow(1);
                 NpoiTableExt.MergeHorizontal(table, 1, 0, 1);
@@ -118,7 +118,7 @@ namespace ReboundAnalyzer
 
                 XWPFTableRow row5 = table.GetRow(5);
                 NpoiTableExt.SetRowAlignment(table, 5, ParagraphAlignment.CENTER);
-                row5.GetCell(0).SetText(txtCompNo.Text);
+                row5.GetCell(0).SetText(BinStructHelper.SByteToString(para.compNo));
 
                 for (int i = 0; i < tableRows1; i++)
                 {

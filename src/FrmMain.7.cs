@@ -150,7 +150,7 @@ namespace ReboundAnalyzer
                 NpoiTableExt.MergeHorizontal(table, 3, 0, 2);
                 row3.GetCell(0).SetText("强度等级");
                 NpoiTableExt.MergeHorizontal(table, 3, 3, 11);
-                row3.GetCell(3).SetText(cbxGrade.Text);
+                row3.GetCell(3).SetText(BinStructHelper.SByteToString(para.level));
                 NpoiTableExt.MergeHorizontal(table, 3, 12, 16);
                 row3.GetCell(12).SetText("检测状态");
                 NpoiTableExt.MergeHorizontal(table, 3, 17, 18);

@@ -14,10 +14,13 @@ namespace ReboundAnalyzer.Tests
         private static App Loaded()
         {
             var app = new App();
+            var unticked = Records.Member("三层板3", "B3", 6, (i, j) => 35);
+            unticked.para.level = Records.Gb("C35", 4);
             app.Open(Records.WriteBin("SN-7", "HT225",
                 Records.Member("一层柱1", "Z1", 10, (i, j) => 30 + j),
                 Records.Member("二层梁2", "L2", 12, (i, j) => 41),
-                Records.Member("三层板3", "B3", 6, (i, j) => 35)));
+                unticked));
+            app.Select(2);   // the member on screen is not among the ticked ones
             var p = GlobalProjectData.CurrentProject;
             p.ProjectName = "滨江花园";
             p.EntrustUnit = "甲方公司";
@@ -67,6 +70,8 @@ namespace ReboundAnalyzer.Tests
                     Assert.Contains("二层梁2", text);
                     Assert.Contains("37.5", text);
                     Assert.DoesNotContain("三层板3", text);
+                    Assert.DoesNotContain("B3", text);
+                    Assert.DoesNotContain("C35", text);
                     Assert.Contains(alsoPrinted, text);
                 }
             });
