@@ -148,6 +148,7 @@ namespace ReboundAnalyzer
             this.dgvComponent.CellContentClick += dgvComponent_CellContentClick;
             this.dtpCast.ValueChanged += this.DateControl_Changed;
             this.dtpTest.ValueChanged += this.DateControl_Changed;
+            // 构件类型框提供“自定义构件类型”中维护的名称
             chkCol.DataSource = FrmCustomCompType.CompTypes;
         }
 

@@ -33,7 +33,7 @@ namespace ReboundAnalyzer.Controls
             // lstFormat
             // 
             this.lstFormat.FormattingEnabled = true;
-            this.lstFormat.ItemHeight = 16;
+            this.lstFormat.ItemHeight = 12;
             this.lstFormat.Items.AddRange(new object[] {
             "Word格式一",
             "Word格式二",
@@ -48,7 +48,6 @@ namespace ReboundAnalyzer.Controls
             this.lstFormat.Name = "lstFormat";
             this.lstFormat.Size = new System.Drawing.Size(260, 164);
             this.lstFormat.TabIndex = 1;
-            this.lstFormat.DoubleClick += new System.EventHandler(this.btnOK_Click);
             // 
             // btnOK
             // 
