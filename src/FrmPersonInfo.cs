@@ -18,7 +18,7 @@ namespace ReboundAnalyzer
                 dgvPerson.Rows.Add(person.Name, person.CertNo);
             }
 
-            var assign = GlobalPersonData.CurrentAssign ?? new PersonAssignModel();
+            var assign = GlobalPersonData.CurrentAssign;
             cboTestPerson.Text = assign.TestPerson1;
             cboReCheckPerson.Text = assign.ReCheckPerson;
             cboAuditPerson.Text = assign.AuditPerson;
