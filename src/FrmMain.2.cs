@@ -496,7 +496,6 @@ namespace ReboundAnalyzer
 
             para.carb.avg = totalSum;
 
-            MessageBox.Show("para.carb.avg = " + para.carb.avg.ToString("0.0"));
             return para;
         }
 

@@ -673,8 +673,9 @@ namespace ReboundAnalyzer
             string sumDeltaStr = item.qianDu_delta.ToString("0.00");
             string sumMinStr = item.qianDu_min.ToString("0.0");
             string sumTuiStr = item.qianDu_value.str.ToString("0.0");
-            // On this sheet only -1 and 1 add the "<" or ">" marker and replace average and
-            // deviation with "---". Any other value prints all four values plain.
+            // As on the record sheet, -1 and 1 add the "<" or ">" marker and replace average and
+            // deviation with "---", and 2 replaces only average and deviation. Any other value
+            // prints all four values plain.
             if (item.qianDu_value.overMaxMin == -1)
             {
                 sumMinStr = "<" + sumMinStr;
@@ -687,6 +688,11 @@ namespace ReboundAnalyzer
                 sumMinStr = ">" + sumMinStr;
                 sumAvgStr = "---";
                 sumTuiStr = ">" + sumTuiStr;
+                sumDeltaStr = "---";
+            }
+            else if (item.qianDu_value.overMaxMin == 2)
+            {
+                sumAvgStr = "---";
                 sumDeltaStr = "---";
             }
             // Result spans after the labels: the estimated value takes areaCount + 1 columns,

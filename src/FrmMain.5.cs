@@ -242,7 +242,7 @@ namespace ReboundAnalyzer
                 row3.GetCell(5).SetText(strText3);
                 //检定证号：12到17  
                 MergeHorizontal(tableKs, iRow3, 12, 17);
-                strText3 = "检定证号：" + txtDevModel.Text;
+                strText3 = "检定证号：" + txtDevCheck.Text;
                 row3.GetCell(12).SetText(strText3);
                 //率定值(前/后)：18到22 列表
                 MergeHorizontal(tableKs, iRow3, 18, 22);
@@ -656,7 +656,7 @@ namespace ReboundAnalyzer
                 row3.GetCell(5).SetText(strText3);
                 //检定证号：12到22  
                 MergeHorizontal(tableKs, iRow3, 12, 22);
-                strText3 = "检定证号：" + txtDevModel.Text;
+                strText3 = "检定证号：" + txtDevCheck.Text;
                 row3.GetCell(12).SetText(strText3);
                 doc.CreateParagraph();
 

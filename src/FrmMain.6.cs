@@ -185,7 +185,7 @@ namespace ReboundAnalyzer
                 dev = "回弹仪编号：" + txtDevNo.Text;
                 row6.GetCell(5).SetText(dev);
                 NpoiTableExt.MergeHorizontal(table, r7, 12, 17);
-                dev = "检定证号：" + txtDevModel.Text;
+                dev = "检定证号：" + txtDevCheck.Text;
                 row6.GetCell(12).SetText(dev);
                 NpoiTableExt.MergeHorizontal(table, r7, 18, 22);
                 string fr = chkRateFront.Text, br = chkRateBack.Text;
@@ -374,6 +374,10 @@ namespace ReboundAnalyzer
             // alone.
             stdDevStyle.CloneStyleFrom(dataStyle);
             stdDevStyle.DataFormat = workbook.CreateDataFormat().GetFormat("0.00");
+            // The one-decimal columns get their own clone too, so the area count keeps dataStyle.
+            var oneDecimalStyle = workbook.CreateCellStyle();
+            oneDecimalStyle.CloneStyleFrom(dataStyle);
+            oneDecimalStyle.DataFormat = workbook.CreateDataFormat().GetFormat("0.0");
 
             // ---------- 2. 写表头 ----------
             int r = 0;
@@ -413,11 +417,11 @@ namespace ReboundAnalyzer
                 // 测区数
                 var cell1 = dataRow.CreateCell(1); cell1.SetCellValue(ceQuCount); cell1.CellStyle = dataStyle;
                 // 平均碳化（保留1位小数）
-                var cell2 = dataRow.CreateCell(2); cell2.SetCellValue(avgCarb); cell2.CellStyle = dataStyle; cell2.CellStyle.DataFormat = workbook.CreateDataFormat().GetFormat("0.0");
+                var cell2 = dataRow.CreateCell(2); cell2.SetCellValue(avgCarb); cell2.CellStyle = oneDecimalStyle;
                 // 最小值
-                var cell3 = dataRow.CreateCell(3); cell3.SetCellValue(minStr); cell3.CellStyle = dataStyle; cell3.CellStyle.DataFormat = workbook.CreateDataFormat().GetFormat("0.0");
+                var cell3 = dataRow.CreateCell(3); cell3.SetCellValue(minStr); cell3.CellStyle = oneDecimalStyle;
                 // 平均值
-                var cell4 = dataRow.CreateCell(4); cell4.SetCellValue(maxStr); cell4.CellStyle = dataStyle; cell4.CellStyle.DataFormat = workbook.CreateDataFormat().GetFormat("0.0");
+                var cell4 = dataRow.CreateCell(4); cell4.SetCellValue(maxStr); cell4.CellStyle = oneDecimalStyle;
                 // 标准差（测区<=1时写"--"，否则保留2位小数）
                 var cell5 = dataRow.CreateCell(5);
 
@@ -434,7 +438,7 @@ namespace ReboundAnalyzer
                     cell5.CellStyle = stdDevStyle;
                 }
                 // 推定值
-                var cell6 = dataRow.CreateCell(6); cell6.SetCellValue(estimated); cell6.CellStyle = dataStyle; cell6.CellStyle.DataFormat = workbook.CreateDataFormat().GetFormat("0.0");
+                var cell6 = dataRow.CreateCell(6); cell6.SetCellValue(estimated); cell6.CellStyle = oneDecimalStyle;
             }
 
             // ---------- 4. 设置列宽 ----------

@@ -669,11 +669,12 @@ namespace ReboundAnalyzer
             }
 
             // 数据不足时以占位行补足
-            if (currRow < dataRowCount)
+            if (currRow <= dataRowCount)
             {
                 // Fills rows currRow through dataRowCount inclusive, and row i shows serial i - 1
                 // because rows 0 and 1 are headers. With 3 records, currRow is 5, rows 5 to 10 get
-                // serials 4 to 9, and the footer then starts at row 11.
+                // serials 4 to 9, and the footer then starts at row 11; with 8, row 10 alone gets
+                // serial 9.
                 for (int i = currRow; i <= dataRowCount; i++)
                 {
                     NPOI.XWPF.UserModel.XWPFTableRow pRow = t.GetRow(i);

@@ -192,9 +192,6 @@ namespace ReboundAnalyzer
                     dataRow.GetCell(21).SetText("--");
                 }
             }
-            // 编号列 纵向合并
-            if (dataRowCount > 1)
-                dataTable.MergeVertical(2, 2 + dataRowCount - 1, 0);
             // ============ 汇总行 ============
             XWPFTableRow sumRow = dataTable.GetRow(rowIndex++);
             dataTable.SetRowAlignment(rowIndex - 1, ParagraphAlignment.CENTER);
@@ -375,9 +372,12 @@ namespace ReboundAnalyzer
                 MessageBox.Show("请先勾选需要导出的构件记录！");
                 return;
             }
-            FrmExportSelect fes = new FrmExportSelect();
-            if (fes.ShowDialog() != DialogResult.OK) return;
-            string exportFormat = fes.SelectedFormat;
+            string exportFormat;
+            using (FrmExportSelect fes = new FrmExportSelect())
+            {
+                if (fes.ShowDialog() != DialogResult.OK) return;
+                exportFormat = fes.SelectedFormat;
+            }
             SaveFileDialog sfd = new SaveFileDialog();
             // Format names are matched by substring, once here to pick the file filter and name,
             // and again below to pick the exporter. Both chains must test the same names in the
@@ -481,8 +481,8 @@ namespace ReboundAnalyzer
         {
             try
             {
-                FrmProjectInfo fpi = new FrmProjectInfo();
-                fpi.ShowDialog(this);
+                using (FrmProjectInfo fpi = new FrmProjectInfo())
+                    fpi.ShowDialog(this);
             }
             catch (Exception ex)
             {

@@ -575,7 +575,6 @@ namespace ReboundAnalyzer
                         "--"
                     };
                     dgvDebound.Rows.Add(deboundRow);
-                    dgvDebound.SuspendLayout();
                 }
 
                 dgvDebound.ResumeLayout(false);

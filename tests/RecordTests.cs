@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -63,6 +64,10 @@ namespace ReboundAnalyzer.Tests
                     Assert.Equal("福建泵送", app.Get<ComboBox>("cbxRule").Text);
                     Assert.Equal("JGJ/T 23-2011", app.Get<Label>("label17").Text);
                     Assert.True(app.Get<CheckBox>("chkPump").Checked);
+
+                    // the area grid's layout is not left suspended once it is filled (Mono's counter)
+                    var suspended = typeof(Control).GetField("layout_suspended", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Assert.Equal(0, suspended.GetValue(app.Areas));
                 }
             });
         }
@@ -233,7 +238,7 @@ namespace ReboundAnalyzer.Tests
                     // (6 + 1 + 1) / 3 = 2.67 rounds to the half step 2.5; the member: (2.5 + 9 x 1) / 10 = 1.15 -> 1.0
                     Assert.Equal("2.5", app.Area(0, "colAvgCarbon"));
                     Assert.Equal("1.0", app.Area(0, "colCalCarbon"));
-                    Assert.Contains("para.carb.avg = 1.0", app.Modals.Messages);
+                    Assert.Empty(app.Modals.Messages);
                 }
             });
         }
