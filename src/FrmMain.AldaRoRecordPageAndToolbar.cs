@@ -197,10 +197,10 @@ namespace ReboundAnalyzer
             dataTable.SetRowAlignment(rowIndex - 1, ParagraphAlignment.CENTER);
             // 0~6
             dataTable.MergeHorizontal(rowIndex - 1, 0, 6);
-            sumRow.GetCell(0).SetText("测试前率定值：" + (chkRateFront.Text ?? "78"));
+            sumRow.GetCell(0).SetText("测试前率定值：" + (cbxRateFront.Text ?? "78"));
             // 7 ~13
             dataTable.MergeHorizontal(rowIndex - 1, 7, 13);
-            sumRow.GetCell(7).SetText("测试后率定值：" + (chkRateBack.Text ?? "78"));
+            sumRow.GetCell(7).SetText("测试后率定值：" + (cbxRateBack.Text ?? "78"));
             // 14~17
             dataTable.MergeHorizontal(rowIndex - 1, 14, 17);
             string avgQd = item.qianDu_avg.ToString("0.0");

@@ -34,15 +34,15 @@ public partial class FrmMain : Form
         pnlParam = new Panel();
         cbxRule = new ComboBox();
         chkPump = new CheckBox();
-        chkSide = new ComboBox();
-        chkDir = new ComboBox();
-        chkSmooth = new ComboBox();
-        chkDryWet = new ComboBox();
-        chkMode = new ComboBox();
-        chkOrder = new ComboBox();
+        cbxSide = new ComboBox();
+        cbxDir = new ComboBox();
+        cbxSmooth = new ComboBox();
+        cbxDryWet = new ComboBox();
+        cbxMode = new ComboBox();
+        cbxOrder = new ComboBox();
         label19 = new Label();
-        chkRateBack = new ComboBox();
-        chkRateFront = new ComboBox();
+        cbxRateBack = new ComboBox();
+        cbxRateFront = new ComboBox();
         label18 = new Label();
         label17 = new Label();
         label16 = new Label();
@@ -68,8 +68,8 @@ public partial class FrmMain : Form
         label6 = new Label();
         dtpTest = new DateTimePicker();
         dtpCast = new DateTimePicker();
-        chkCol = new ComboBox();
-        chkFloor = new TextBox();
+        cbxCompType = new ComboBox();
+        txtFloor = new TextBox();
         label5 = new Label();
         cbxGrade = new ComboBox();
         label4 = new Label();
@@ -120,7 +120,7 @@ public partial class FrmMain : Form
         colPumpCor = new DataGridViewTextBoxColumn();
         colFinalFcu = new DataGridViewTextBoxColumn();
         colCoreFcu = new DataGridViewTextBoxColumn();
-        balnk2 = new DataGridViewTextBoxColumn();
+        colBlank = new DataGridViewTextBoxColumn();
         toolStrip1.SuspendLayout();
         pnlParam.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)splitMain).BeginInit();
@@ -267,15 +267,15 @@ public partial class FrmMain : Form
         pnlParam.BackColor = SystemColors.Window;
         pnlParam.Controls.Add(cbxRule);
         pnlParam.Controls.Add(chkPump);
-        pnlParam.Controls.Add(chkSide);
-        pnlParam.Controls.Add(chkDir);
-        pnlParam.Controls.Add(chkSmooth);
-        pnlParam.Controls.Add(chkDryWet);
-        pnlParam.Controls.Add(chkMode);
-        pnlParam.Controls.Add(chkOrder);
+        pnlParam.Controls.Add(cbxSide);
+        pnlParam.Controls.Add(cbxDir);
+        pnlParam.Controls.Add(cbxSmooth);
+        pnlParam.Controls.Add(cbxDryWet);
+        pnlParam.Controls.Add(cbxMode);
+        pnlParam.Controls.Add(cbxOrder);
         pnlParam.Controls.Add(label19);
-        pnlParam.Controls.Add(chkRateBack);
-        pnlParam.Controls.Add(chkRateFront);
+        pnlParam.Controls.Add(cbxRateBack);
+        pnlParam.Controls.Add(cbxRateFront);
         pnlParam.Controls.Add(label18);
         pnlParam.Controls.Add(label17);
         pnlParam.Controls.Add(label16);
@@ -301,8 +301,8 @@ public partial class FrmMain : Form
         pnlParam.Controls.Add(label6);
         pnlParam.Controls.Add(dtpTest);
         pnlParam.Controls.Add(dtpCast);
-        pnlParam.Controls.Add(chkCol);
-        pnlParam.Controls.Add(chkFloor);
+        pnlParam.Controls.Add(cbxCompType);
+        pnlParam.Controls.Add(txtFloor);
         pnlParam.Controls.Add(label5);
         pnlParam.Controls.Add(cbxGrade);
         pnlParam.Controls.Add(label4);
@@ -336,69 +336,69 @@ public partial class FrmMain : Form
         chkPump.Text = "泵送";
         chkPump.UseVisualStyleBackColor = true;
         // 
-        // chkSide
+        // cbxSide
         // 
-        chkSide.FormattingEnabled = true;
-        chkSide.Items.AddRange(new object[] { "侧面", "表面", "底面" });
-        chkSide.Location = new Point(961, 91);
-        chkSide.Name = "chkSide";
-        chkSide.Size = new Size(59, 20);
-        chkSide.TabIndex = 45;
-        chkSide.Text = "侧面";
+        cbxSide.FormattingEnabled = true;
+        cbxSide.Items.AddRange(new object[] { "侧面", "表面", "底面" });
+        cbxSide.Location = new Point(961, 91);
+        cbxSide.Name = "cbxSide";
+        cbxSide.Size = new Size(59, 20);
+        cbxSide.TabIndex = 45;
+        cbxSide.Text = "侧面";
         // 
-        // chkDir
+        // cbxDir
         // 
-        chkDir.FormattingEnabled = true;
-        chkDir.Items.AddRange(new object[] { "向上90", "向上60", "向上45", "向上30", "水平0", "向下30", "向下45", "向下60", "向下90" });
-        chkDir.Location = new Point(896, 90);
-        chkDir.Name = "chkDir";
-        chkDir.Size = new Size(59, 20);
-        chkDir.TabIndex = 44;
-        chkDir.Text = "向下90";
+        cbxDir.FormattingEnabled = true;
+        cbxDir.Items.AddRange(new object[] { "向上90", "向上60", "向上45", "向上30", "水平0", "向下30", "向下45", "向下60", "向下90" });
+        cbxDir.Location = new Point(896, 90);
+        cbxDir.Name = "cbxDir";
+        cbxDir.Size = new Size(59, 20);
+        cbxDir.TabIndex = 44;
+        cbxDir.Text = "向下90";
         // 
-        // chkSmooth
+        // cbxSmooth
         // 
-        chkSmooth.FormattingEnabled = true;
-        chkSmooth.Items.AddRange(new object[] { "光洁", "粗糙" });
-        chkSmooth.Location = new Point(831, 89);
-        chkSmooth.Name = "chkSmooth";
-        chkSmooth.Size = new Size(59, 20);
-        chkSmooth.TabIndex = 43;
-        chkSmooth.Text = "光洁";
-        chkSmooth.Validated += UiMetaControl_Validated;
+        cbxSmooth.FormattingEnabled = true;
+        cbxSmooth.Items.AddRange(new object[] { "光洁", "粗糙" });
+        cbxSmooth.Location = new Point(831, 89);
+        cbxSmooth.Name = "cbxSmooth";
+        cbxSmooth.Size = new Size(59, 20);
+        cbxSmooth.TabIndex = 43;
+        cbxSmooth.Text = "光洁";
+        cbxSmooth.Validated += UiMetaControl_Validated;
         // 
-        // chkDryWet
+        // cbxDryWet
         // 
-        chkDryWet.FormattingEnabled = true;
-        chkDryWet.Items.AddRange(new object[] { "干燥", "潮湿" });
-        chkDryWet.Location = new Point(766, 89);
-        chkDryWet.Name = "chkDryWet";
-        chkDryWet.Size = new Size(59, 20);
-        chkDryWet.TabIndex = 42;
-        chkDryWet.Text = "干燥";
-        chkDryWet.Validated += UiMetaControl_Validated;
+        cbxDryWet.FormattingEnabled = true;
+        cbxDryWet.Items.AddRange(new object[] { "干燥", "潮湿" });
+        cbxDryWet.Location = new Point(766, 89);
+        cbxDryWet.Name = "cbxDryWet";
+        cbxDryWet.Size = new Size(59, 20);
+        cbxDryWet.TabIndex = 42;
+        cbxDryWet.Text = "干燥";
+        cbxDryWet.Validated += UiMetaControl_Validated;
         // 
-        // chkMode
+        // cbxMode
         // 
-        chkMode.FormattingEnabled = true;
-        chkMode.Items.AddRange(new object[] { "钢模", "铝模", "木模", "其他" });
-        chkMode.Location = new Point(701, 90);
-        chkMode.Name = "chkMode";
-        chkMode.Size = new Size(59, 20);
-        chkMode.TabIndex = 41;
-        chkMode.Text = "钢模";
-        chkMode.Validated += UiMetaControl_Validated;
+        cbxMode.FormattingEnabled = true;
+        cbxMode.Items.AddRange(new object[] { "钢模", "铝模", "木模", "其他" });
+        cbxMode.Location = new Point(701, 90);
+        cbxMode.Name = "cbxMode";
+        cbxMode.Size = new Size(59, 20);
+        cbxMode.TabIndex = 41;
+        cbxMode.Text = "钢模";
+        cbxMode.Validated += UiMetaControl_Validated;
         // 
-        // chkOrder
+        // cbxOrder
         // 
-        chkOrder.FormattingEnabled = true;
-        chkOrder.Items.AddRange(new object[] { "从左到右", "从上到下", "对称分布", "其他布置" });
-        chkOrder.Location = new Point(622, 90);
-        chkOrder.Name = "chkOrder";
-        chkOrder.Size = new Size(73, 20);
-        chkOrder.TabIndex = 40;
-        chkOrder.Text = "从左到右";
-        chkOrder.Validated += UiMetaControl_Validated;
+        cbxOrder.FormattingEnabled = true;
+        cbxOrder.Items.AddRange(new object[] { "从左到右", "从上到下", "对称分布", "其他布置" });
+        cbxOrder.Location = new Point(622, 90);
+        cbxOrder.Name = "cbxOrder";
+        cbxOrder.Size = new Size(73, 20);
+        cbxOrder.TabIndex = 40;
+        cbxOrder.Text = "从左到右";
+        cbxOrder.Validated += UiMetaControl_Validated;
         // 
         // label19
         // 
@@ -409,25 +409,25 @@ public partial class FrmMain : Form
         label19.TabIndex = 39;
         label19.Text = "测试面状况";
         // 
-        // chkRateBack
+        // cbxRateBack
         // 
-        chkRateBack.FormattingEnabled = true;
-        chkRateBack.Items.AddRange(new object[] { "78", "79", "80", "81", "82" });
-        chkRateBack.Location = new Point(440, 90);
-        chkRateBack.Name = "chkRateBack";
-        chkRateBack.Size = new Size(46, 20);
-        chkRateBack.TabIndex = 38;
-        chkRateBack.Text = "80";
+        cbxRateBack.FormattingEnabled = true;
+        cbxRateBack.Items.AddRange(new object[] { "78", "79", "80", "81", "82" });
+        cbxRateBack.Location = new Point(440, 90);
+        cbxRateBack.Name = "cbxRateBack";
+        cbxRateBack.Size = new Size(46, 20);
+        cbxRateBack.TabIndex = 38;
+        cbxRateBack.Text = "80";
         // 
-        // chkRateFront
+        // cbxRateFront
         // 
-        chkRateFront.FormattingEnabled = true;
-        chkRateFront.Items.AddRange(new object[] { "78", "79", "80", "81", "82" });
-        chkRateFront.Location = new Point(379, 89);
-        chkRateFront.Name = "chkRateFront";
-        chkRateFront.Size = new Size(46, 20);
-        chkRateFront.TabIndex = 37;
-        chkRateFront.Text = "80";
+        cbxRateFront.FormattingEnabled = true;
+        cbxRateFront.Items.AddRange(new object[] { "78", "79", "80", "81", "82" });
+        cbxRateFront.Location = new Point(379, 89);
+        cbxRateFront.Name = "cbxRateFront";
+        cbxRateFront.Size = new Size(46, 20);
+        cbxRateFront.TabIndex = 37;
+        cbxRateFront.Text = "80";
         // 
         // label18
         // 
@@ -641,25 +641,25 @@ public partial class FrmMain : Form
         dtpCast.Size = new Size(182, 21);
         dtpCast.TabIndex = 11;
         // 
-        // chkCol
+        // cbxCompType
         // 
-        chkCol.FormattingEnabled = true;
-        chkCol.Items.AddRange(new object[] { "梁", "柱", "墙", "板", "承台", "其他" });
-        chkCol.Location = new Point(198, 92);
-        chkCol.Name = "chkCol";
-        chkCol.Size = new Size(57, 20);
-        chkCol.TabIndex = 10;
-        chkCol.Text = "其他1";
-        chkCol.Validated += UiMetaControl_Validated;
+        cbxCompType.FormattingEnabled = true;
+        cbxCompType.Items.AddRange(new object[] { "梁", "柱", "墙", "板", "承台", "其他" });
+        cbxCompType.Location = new Point(198, 92);
+        cbxCompType.Name = "cbxCompType";
+        cbxCompType.Size = new Size(57, 20);
+        cbxCompType.TabIndex = 10;
+        cbxCompType.Text = "其他1";
+        cbxCompType.Validated += UiMetaControl_Validated;
         // 
-        // chkFloor
+        // txtFloor
         // 
-        chkFloor.Location = new Point(158, 90);
-        chkFloor.Name = "chkFloor";
-        chkFloor.Size = new Size(34, 21);
-        chkFloor.TabIndex = 9;
-        chkFloor.Text = "100";
-        chkFloor.Validated += UiMetaControl_Validated;
+        txtFloor.Location = new Point(158, 90);
+        txtFloor.Name = "txtFloor";
+        txtFloor.Size = new Size(34, 21);
+        txtFloor.TabIndex = 9;
+        txtFloor.Text = "100";
+        txtFloor.Validated += UiMetaControl_Validated;
         // 
         // label5
         // 
@@ -850,7 +850,7 @@ public partial class FrmMain : Form
         dataGridViewCellStyle3.WrapMode = DataGridViewTriState.True;
         dgvDebound.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle3;
         dgvDebound.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-        dgvDebound.Columns.AddRange(new DataGridViewColumn[] { colAreaNo, colR01, colR02, colR03, colR04, colR05, colR06, colR07, colR08, colR09, colR10, colR11, colR12, colR13, colR14, colR15, colR16, colC1, colC2, colC3, colAvgCarbon, colCalCarbon, colAvgRebound, colAngleCor, colSurfaceCor, colRawFcu, colPumpCor, colFinalFcu, colCoreFcu, balnk2 });
+        dgvDebound.Columns.AddRange(new DataGridViewColumn[] { colAreaNo, colR01, colR02, colR03, colR04, colR05, colR06, colR07, colR08, colR09, colR10, colR11, colR12, colR13, colR14, colR15, colR16, colC1, colC2, colC3, colAvgCarbon, colCalCarbon, colAvgRebound, colAngleCor, colSurfaceCor, colRawFcu, colPumpCor, colFinalFcu, colCoreFcu, colBlank });
         dataGridViewCellStyle4.Alignment = DataGridViewContentAlignment.MiddleCenter;
         dataGridViewCellStyle4.BackColor = SystemColors.Window;
         dataGridViewCellStyle4.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, 134);
@@ -1058,10 +1058,10 @@ public partial class FrmMain : Form
         colCoreFcu.Name = "colCoreFcu";
         colCoreFcu.Width = 36;
         // 
-        // balnk2
+        // colBlank
         // 
-        balnk2.HeaderText = "";
-        balnk2.Name = "balnk2";
+        colBlank.HeaderText = "";
+        colBlank.Name = "colBlank";
         // 
         // FrmMain
         // 

@@ -51,14 +51,14 @@ namespace ReboundAnalyzer
                 // The matches use the exact item text shown in the combo boxes. Unknown text falls
                 // back to the side face and the horizontal angle, so renaming an item silently
                 // changes the result.
-                switch (chkSide.Text)
+                switch (cbxSide.Text)
                 {
                     case "侧面": p.ceMian = csGlobal.SurfaceType.SIDE; break;
                     case "表面": p.ceMian = csGlobal.SurfaceType.TOP; break;
                     case "底面": p.ceMian = csGlobal.SurfaceType.BOTTOM; break;
                     default: p.ceMian = csGlobal.SurfaceType.SIDE; break;
                 }
-                switch (chkDir.Text)
+                switch (cbxDir.Text)
                 {
                     case "水平0": p.angle = csGlobal.AngleType.HORIZONTAL; break;
                     case "向上90": p.angle = csGlobal.AngleType.UP_90; break;
@@ -668,7 +668,7 @@ namespace ReboundAnalyzer
 
             // 2. 构件类型、楼层号
 
-            switch (chkCol.Text)
+            switch (cbxCompType.Text)
             {
                 case "梁":
                     p.type = (int)1;
@@ -695,7 +695,7 @@ namespace ReboundAnalyzer
 
             int floorNum;
             // Floor text that is not an integer is stored as 0.
-            if (int.TryParse(chkFloor.Text, out floorNum))
+            if (int.TryParse(txtFloor.Text, out floorNum))
             {
                 p.louCeng = floorNum;
             }
@@ -704,7 +704,7 @@ namespace ReboundAnalyzer
                 p.louCeng = 0;
             }
 
-            switch (chkOrder.Text)
+            switch (cbxOrder.Text)
             {
                 case "从左到右":
                     p.comOrder = 1;
@@ -724,7 +724,7 @@ namespace ReboundAnalyzer
             }
 
             // 构件模具、混凝土潮湿程度、混凝土表面光洁程度  等ComboBox信息
-            switch (chkMode.Text)
+            switch (cbxMode.Text)
             {
                 case "钢模":
                     p.comMode = 1;
@@ -743,7 +743,7 @@ namespace ReboundAnalyzer
                     break;
             }
 
-            switch (chkDryWet.Text)
+            switch (cbxDryWet.Text)
             {
                 case "干燥":
                     p.comSurface = 1;
@@ -757,7 +757,7 @@ namespace ReboundAnalyzer
             }
 
 
-            switch (chkSmooth.Text)
+            switch (cbxSmooth.Text)
             {
                 case "光洁":
                     p.comSmoth = 1;
@@ -793,7 +793,7 @@ namespace ReboundAnalyzer
             dgvRow.Cells["CompNo"].Value = txtCompNo.Text;
             dgvRow.Cells["Grade"].Value = cbxGrade.Text;
             dgvRow.Cells["Percent"].Value = p.percent.ToString("0.0")+"%";
-            dgvRow.Cells["Type"].Value = chkCol.Text;
+            dgvRow.Cells["Type"].Value = cbxCompType.Text;
         }
 
         /// <summary>
@@ -848,8 +848,8 @@ namespace ReboundAnalyzer
                 var devModel = txtDevModel.Text;
                 var devNo = txtDevNo.Text;
                 var devCheck = txtDevCheck.Text;
-                var rbFront = chkRateFront.Text;
-                var rbBack = chkRateBack.Text;
+                var rbFront = cbxRateFront.Text;
+                var rbBack = cbxRateBack.Text;
                 // ===================== 【1】统计页 =====================
                 CreateHuiZongSummaryPage(document, selIdxList, project, person,
                     devModel, devNo, devCheck, rbFront, rbBack);

@@ -323,11 +323,11 @@ namespace ReboundAnalyzer
                 NpoiTableExt.MergeHorizontal(table, idxRow, 0, 3);
                 rowF.GetCell(0).SetText("测试面状况");
                 NpoiTableExt.MergeHorizontal(table, idxRow, 4, 16);
-                string tempT = chkSide.Text;
-                string dirT = chkDir.Text;
-                string desSitu = chkDryWet.Text;
-                string desSmo = chkSmooth.Text;
-                // This produces text like "side ( dry、smooth )" from the three checkbox captions.
+                string tempT = cbxSide.Text;
+                string dirT = cbxDir.Text;
+                string desSitu = cbxDryWet.Text;
+                string desSmo = cbxSmooth.Text;
+                // This produces text like "side ( dry、smooth )" from the three combo boxes.
                 string sideStatus = tempT + " ( " + desSitu + "、" + desSmo + " )";
                 rowF.GetCell(4).SetText(sideStatus);
                 NpoiTableExt.MergeHorizontal(table, idxRow, 17, 19);
@@ -381,8 +381,8 @@ namespace ReboundAnalyzer
                 NpoiTableExt.MergeHorizontal(table, idxRow, 0, 3);
                 rowDegree.GetCell(0).SetText("测试角度");
                 NpoiTableExt.MergeHorizontal(table, idxRow, 4, 16);
-                // The angle is the direction checkbox caption followed by a degree sign.
-                rowDegree.GetCell(4).SetText(chkDir.Text + "°");
+                // The angle is the direction combo box text followed by a degree sign.
+                rowDegree.GetCell(4).SetText(cbxDir.Text + "°");
                 NpoiTableExt.MergeHorizontal(table, idxRow, 17, 19);
                 rowDegree.GetCell(17).SetText("测区砼抗压强度换算值标准差Sfccu(MPa)");
                 NpoiTableExt.MergeHorizontal(table, idxRow, 20, 23);
@@ -401,8 +401,8 @@ namespace ReboundAnalyzer
                 float sHC = 80;
                 // TryParse sets the out value to 0 when parsing fails, so the default of 80 is
                 // lost and unreadable text ends up "异常".
-                float.TryParse(chkRateFront.Text, out sFC);
-                float.TryParse(chkRateBack.Text, out sHC);
+                float.TryParse(cbxRateFront.Text, out sFC);
+                float.TryParse(cbxRateBack.Text, out sHC);
                 // The range is exclusive, so only values strictly between 77 and 83 count as
                 // normal. 77 and 83 themselves are "异常".
                 string FC = sFC > 77 && sFC < 83 ? "正常" : "异常";

@@ -163,10 +163,10 @@ namespace ReboundAnalyzer
                 int extraStart = 5 + tableRows1;
                 XWPFTableRow row5f = table.GetRow(extraStart);
                 NpoiTableExt.MergeHorizontal(table, extraStart, 0, 11);
-                string s1 = chkSide.Text;
-                string s2 = chkDir.Text;
-                string s3 = chkDryWet.Text;
-                string s4 = chkSmooth.Text;
+                string s1 = cbxSide.Text;
+                string s2 = cbxDir.Text;
+                string s3 = cbxDryWet.Text;
+                string s4 = cbxSmooth.Text;
                 // The direction value is followed by a degree sign.
                 string line1 = "测试面状况：" + s1 + "、" + s2 + "°、" + s3 + "、" + s4;
                 row5f.GetCell(0).SetText(line1);
@@ -188,7 +188,7 @@ namespace ReboundAnalyzer
                 dev = "检定证号：" + txtDevCheck.Text;
                 row6.GetCell(12).SetText(dev);
                 NpoiTableExt.MergeHorizontal(table, r7, 18, 22);
-                string fr = chkRateFront.Text, br = chkRateBack.Text;
+                string fr = cbxRateFront.Text, br = cbxRateBack.Text;
                 dev = "率定值(前/后)：" + fr + "/" + br;
                 row6.GetCell(18).SetText(dev);
 

@@ -211,10 +211,10 @@ namespace ReboundAnalyzer
                 var row2 = tableKs.GetRow(iRow2);
                 //测试面状况合并 0到11的格子
                 MergeHorizontal(tableKs, iRow2, 0, 11);
-                string strSide = chkSide.Text;
-                string strDir = chkDir.Text;
-                string strDryWet = chkDryWet.Text;
-                string strSmooth = chkSmooth.Text;
+                string strSide = cbxSide.Text;
+                string strDir = cbxDir.Text;
+                string strDryWet = cbxDryWet.Text;
+                string strSmooth = cbxSmooth.Text;
                 // The direction text is printed as an angle, so a degree sign is appended after
                 // it.
                 string strText = "测试面状况：" + strSide + "、" + strDir + "°"
@@ -247,8 +247,8 @@ namespace ReboundAnalyzer
                 //率定值(前/后)：18到22 列表
                 MergeHorizontal(tableKs, iRow3, 18, 22);
                 //获取combobox 设置 率定值(前/后)
-                string strC1 = chkRateFront.Text;
-                string strC2 = chkRateBack.Text;
+                string strC1 = cbxRateFront.Text;
+                string strC2 = cbxRateBack.Text;
                 strText3 = "率定值(前/后)：" + strC1 + "/" + strC2;
                 row3.GetCell(18).SetText(strText3);
 
@@ -631,10 +631,10 @@ namespace ReboundAnalyzer
                 var row2 = tableKs.GetRow(iRow2);
                 //测试面状况合并 0到11的格子
                 MergeHorizontal(tableKs, iRow2, 0, 11);
-                string strSide = chkSide.Text;
-                string strDir = chkDir.Text;
-                string strDryWet = chkDryWet.Text;
-                string strSmooth = chkSmooth.Text;
+                string strSide = cbxSide.Text;
+                string strDir = cbxDir.Text;
+                string strDryWet = cbxDryWet.Text;
+                string strSmooth = cbxSmooth.Text;
                 string strText = "测试面状况：" + strSide + "、" + strDir + "°"
                     + "、" + strDryWet + "、" + strSmooth;
                 row2.GetCell(0).SetText(strText);

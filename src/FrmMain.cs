@@ -41,8 +41,8 @@ namespace ReboundAnalyzer
         private ComboBox cbxGrade;
         private Label label4;
         private Label label3;
-        private ComboBox chkCol;
-        private TextBox chkFloor;
+        private ComboBox cbxCompType;
+        private TextBox txtFloor;
         private Label label5;
         private DateTimePicker dtpTest;
         private DateTimePicker dtpCast;
@@ -67,18 +67,18 @@ namespace ReboundAnalyzer
         private Label label14;
         private TextBox txtDevCheck;
         private Label label15;
-        private ComboBox chkRateFront;
+        private ComboBox cbxRateFront;
         private Label label18;
         private Label label17;
-        private ComboBox chkOrder;
+        private ComboBox cbxOrder;
         private Label label19;
-        private ComboBox chkRateBack;
+        private ComboBox cbxRateBack;
         private CheckBox chkPump;
-        private ComboBox chkSide;
-        private ComboBox chkDir;
-        private ComboBox chkSmooth;
-        private ComboBox chkDryWet;
-        private ComboBox chkMode;
+        private ComboBox cbxSide;
+        private ComboBox cbxDir;
+        private ComboBox cbxSmooth;
+        private ComboBox cbxDryWet;
+        private ComboBox cbxMode;
         private ComboBox cbxRule;
         private SplitContainer splitMain;
         private DataGridView dgvComponent;
@@ -123,7 +123,7 @@ namespace ReboundAnalyzer
         private DataGridViewTextBoxColumn colPumpCor;
         private DataGridViewTextBoxColumn colFinalFcu;
         private DataGridViewTextBoxColumn colCoreFcu;
-        private DataGridViewTextBoxColumn balnk2;
+        private DataGridViewTextBoxColumn colBlank;
 
         /// <summary>
         /// Grid and parameter events are wired here, after InitializeComponent has created the
@@ -140,8 +140,8 @@ namespace ReboundAnalyzer
             dgvDebound.CellEndEdit += DgvDebound_CellEndEdit;
             dgvComponent.SelectionChanged += DgvComponent_SelectionChanged;
             cbxRule.SelectedIndexChanged += ParamControl_Changed;
-            chkSide.SelectedIndexChanged += ParamControl_Changed;
-            chkDir.SelectedIndexChanged += ParamControl_Changed;
+            cbxSide.SelectedIndexChanged += ParamControl_Changed;
+            cbxDir.SelectedIndexChanged += ParamControl_Changed;
             chkPump.CheckedChanged += ParamControl_Changed;
 
             // 绑定网格控件事件
@@ -149,7 +149,7 @@ namespace ReboundAnalyzer
             this.dtpCast.ValueChanged += this.DateControl_Changed;
             this.dtpTest.ValueChanged += this.DateControl_Changed;
             // 构件类型框提供“自定义构件类型”中维护的名称
-            chkCol.DataSource = FrmCustomCompType.CompTypes;
+            cbxCompType.DataSource = FrmCustomCompType.CompTypes;
         }
 
         private void FrmMain_Load(object sender, EventArgs e)
@@ -626,7 +626,7 @@ namespace ReboundAnalyzer
                     case csGlobal.SurfaceType.TOP: surfaceStr = "表面"; break;
                     case csGlobal.SurfaceType.BOTTOM: surfaceStr = "底面"; break;
                 }
-                chkSide.Text = surfaceStr;
+                cbxSide.Text = surfaceStr;
 
                 string angleStr = "";
                 switch (p.angle)
@@ -641,7 +641,7 @@ namespace ReboundAnalyzer
                     case csGlobal.AngleType.DOWN_60: angleStr = "向下60"; break;
                     case csGlobal.AngleType.DOWN_90: angleStr = "向下90"; break;
                 }
-                chkDir.Text = angleStr;
+                cbxDir.Text = angleStr;
 
                 csGlobal.ruleDef[] ruleInfo = new csGlobal.ruleDef[1];
                 // The rule is looked up by p.guiChen and written into ruleInfo[0].
@@ -679,22 +679,22 @@ namespace ReboundAnalyzer
                 txtCompName.Text = BinStructHelper.SByteToString(p.gjName);
                 txtCompNo.Text = BinStructHelper.SByteToString(p.compNo);
                 cbxGrade.Text = BinStructHelper.SByteToString(p.level);
-                chkFloor.Text = p.louCeng.ToString();
+                txtFloor.Text = p.louCeng.ToString();
 
-                string colStr = "";
+                string compTypeStr = "";
                 // This mapping also has codes 5 and 6. The component list maps only 1–4 and shows
                 // every other code as 其他.
                 switch (p.type)
                 {
-                    case 1: colStr = "梁"; break;
-                    case 2: colStr = "柱"; break;
-                    case 3: colStr = "墙"; break;
-                    case 4: colStr = "板"; break;
-                    case 5: colStr = "承台"; break;
-                    case 6: colStr = "其他"; break;
-                    default: colStr = "其他"; break;
+                    case 1: compTypeStr = "梁"; break;
+                    case 2: compTypeStr = "柱"; break;
+                    case 3: compTypeStr = "墙"; break;
+                    case 4: compTypeStr = "板"; break;
+                    case 5: compTypeStr = "承台"; break;
+                    case 6: compTypeStr = "其他"; break;
+                    default: compTypeStr = "其他"; break;
                 }
-                chkCol.Text = colStr;
+                cbxCompType.Text = compTypeStr;
 
                 string orderStr = "";
                 switch (p.comOrder)
@@ -705,7 +705,7 @@ namespace ReboundAnalyzer
                     case 4: orderStr = "其他布置"; break;
                     default: orderStr = "其他布置"; break;
                 }
-                chkOrder.Text = orderStr;
+                cbxOrder.Text = orderStr;
 
                 string modeStr = "";
                 switch (p.comMode)
@@ -716,7 +716,7 @@ namespace ReboundAnalyzer
                     case 4: modeStr = "其他"; break;
                     default: modeStr = "其他"; break;
                 }
-                chkMode.Text = modeStr;
+                cbxMode.Text = modeStr;
 
                 string wetStr = "";
                 switch (p.comSurface)
@@ -725,7 +725,7 @@ namespace ReboundAnalyzer
                     case 2: wetStr = "潮湿"; break;
                     default: wetStr = "干燥"; break;
                 }
-                chkDryWet.Text = wetStr;
+                cbxDryWet.Text = wetStr;
 
                 string smoothStr = "";
                 switch (p.comSmoth)
@@ -734,7 +734,7 @@ namespace ReboundAnalyzer
                     case 2: smoothStr = "粗糙"; break;
                     default: smoothStr = "光洁"; break;
                 }
-                chkSmooth.Text = smoothStr;
+                cbxSmooth.Text = smoothStr;
 
                 txtCoreCorrect.Text = p.coreCorrect.ToString("0.0");
 

@@ -85,7 +85,7 @@ namespace ReboundAnalyzer.Tests
                         }
                         else customTypes(form);
                     };
-                    var offered = app.Get<ComboBox>("chkCol");
+                    var offered = app.Get<ComboBox>("cbxCompType");
 
                     customTypes = form =>
                     {

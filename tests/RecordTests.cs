@@ -82,13 +82,13 @@ namespace ReboundAnalyzer.Tests
                     app.Open(ThreeMembers());
                     string before = app.Area(0, "colRawFcu");
 
-                    app.Get<ComboBox>("chkDir").SelectedItem = "向下90";
+                    app.Get<ComboBox>("cbxDir").SelectedItem = "向下90";
                     Ui.Pump();
 
                     // down 90 between Rm 30 (+3.5) and 40 (+3.0) at 37.5: +3.125
                     Assert.Equal("3.1", app.Area(0, "colAngleCor"));
                     Assert.NotEqual(before, app.Area(0, "colRawFcu"));
-                    Assert.Equal("向下90", app.Get<ComboBox>("chkDir").Text);
+                    Assert.Equal("向下90", app.Get<ComboBox>("cbxDir").Text);
                 }
             });
         }
@@ -101,7 +101,7 @@ namespace ReboundAnalyzer.Tests
                 using (var app = new App())
                 {
                     app.Open(ThreeMembers());
-                    var side = app.Get<ComboBox>("chkSide");
+                    var side = app.Get<ComboBox>("cbxSide");
 
                     side.SelectedItem = "表面";
                     Ui.Pump();
