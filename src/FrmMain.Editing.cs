@@ -864,11 +864,11 @@ namespace ReboundAnalyzer
                     string compName = BinStructHelper.SByteToString(para.gjName);
                     // The library fills the single element with the rule definition for this
                     // member's standard. Its name and code are shown on the detail page.
-                    csGlobal.ruleDef[] ruRule = new csGlobal.ruleDef[1];
-                    ReboundDll.ht_func_get_rule_dll(rec.para.guiChen, ruRule);
+                    csGlobal.ruleDef[] ruleArray = new csGlobal.ruleDef[1];
+                    ReboundDll.ht_func_get_rule_dll(rec.para.guiChen, ruleArray);
 
-                    string ruleName = BinStructHelper.SByteToString(ruRule[0].RuleName);
-                    string ruleCode = BinStructHelper.SByteToString(ruRule[0].RuleCode);
+                    string ruleName = BinStructHelper.SByteToString(ruleArray[0].RuleName);
+                    string ruleCode = BinStructHelper.SByteToString(ruleArray[0].RuleCode);
 
                     CreateHuiZongDetailPage(document, rec, para, compName, ruleCode, ruleName, project, person,
                         devModel, devNo, devCheck, rbFront, rbBack,

@@ -254,7 +254,7 @@ namespace ReboundAnalyzer
             // wording.
             string pumpedText = (para.benSong == csGlobal.ConcreteType.PUMPED) ? "泵送" : "非泵送";
             string surfaceDes = para.comSurface == 1 ? "干燥" : "潮湿";
-            string smothDes = para.comSmoth == 1 ? "光洁" : "粗糙";
+            string smoothDes = para.comSmoth == 1 ? "光洁" : "粗糙";
 
             // beginPos marks the first condition row so the remarks block can later be merged down
             // all five condition rows. Those rows merge their cells only up to column 58, which
@@ -265,7 +265,7 @@ namespace ReboundAnalyzer
             NpoiTableExt.MergeHorizontal(table, currentRow - 1, 0, 7);
             infoRow3.GetCell(0).SetText("测面状态");
             NpoiTableExt.MergeHorizontal(table, currentRow - 1, 8, 19);
-            infoRow3.GetCell(8).SetText(surfaceText + "(" + surfaceDes + "、" + smothDes + ")");
+            infoRow3.GetCell(8).SetText(surfaceText + "(" + surfaceDes + "、" + smoothDes + ")");
             NpoiTableExt.MergeHorizontal(table, currentRow - 1, 20, 27);
             infoRow3.GetCell(20).SetText("设计等级");
             NpoiTableExt.MergeHorizontal(table, currentRow - 1, 28, 35);

@@ -169,7 +169,7 @@ namespace ReboundAnalyzer
             // A one-element buffer that ht_func_get_rule_dll fills for each component. It is
             // overwritten on every pass, so only the last selected component's rule reaches the
             // 检测依据 row.
-            ruleDef[] m_ruleDef = new ruleDef[1];
+            ruleDef[] ruleArray = new ruleDef[1];
             // These stay " " when selIdxList is empty, leaving the basis row as blank spaces.
             string ruleName = " ";
             string ruleCode = " ";
@@ -193,10 +193,10 @@ namespace ReboundAnalyzer
                 string qdVal = res.qianDu_value.str.ToString("0.0");
                 string compType = GetCompTypeName(para.type);
                 // 规程取值逻辑
-                ReboundDll.ht_func_get_rule_dll(para.guiChen, m_ruleDef);
+                ReboundDll.ht_func_get_rule_dll(para.guiChen, ruleArray);
 
-                ruleName = BinStructHelper.SByteToString(m_ruleDef[0].RuleName);
-                ruleCode = BinStructHelper.SByteToString(m_ruleDef[0].RuleCode);
+                ruleName = BinStructHelper.SByteToString(ruleArray[0].RuleName);
+                ruleCode = BinStructHelper.SByteToString(ruleArray[0].RuleCode);
 
                 // For -1 and 1, the minimum and the estimate get a "<" or ">" prefix, and the mean
                 // and deviation become "---". For 2, only the mean and deviation become "---", and

@@ -321,61 +321,58 @@ namespace ReboundAnalyzer
                 dCell9.SetCellValue(para.benSong == csGlobal.ConcreteType.PUMPED ? "是" : "否");
                 dCell9.CellStyle = bBorderNormalStyle;
 
-                string sAvg = " ";
                 string sMin = " ";
-                string sP = " ";
-                string sD = " ";
+                string sAvg = " ";
+                string sEst = " ";
+                string sDelta = " ";
 
                 // With -1 the minimum and estimate get a "<" prefix, with 1 a ">" prefix, and in
                 // both cases the average and standard deviation show ---. With 2 the minimum and
                 // estimate show without prefix. Any other value shows all four numbers.
                 if (rec.qianDu_value.overMaxMin == -1)
                 {
-                    sAvg = "<" + rec.qianDu_min.ToString("0.0");
-                    sMin = "---";
-                    sP = "<" + rec.qianDu_value.str.ToString("0.0");
-                    sD = "---";
+                    sMin = "<" + rec.qianDu_min.ToString("0.0");
+                    sAvg = "---";
+                    sEst = "<" + rec.qianDu_value.str.ToString("0.0");
+                    sDelta = "---";
                 }
                 else if (rec.qianDu_value.overMaxMin == 1)
                 {
-                    sAvg = ">" + rec.qianDu_min.ToString("0.0");
-                    sMin = "---";
-                    sP = ">" + rec.qianDu_value.str.ToString("0.0");
-                    sD = "---";
+                    sMin = ">" + rec.qianDu_min.ToString("0.0");
+                    sAvg = "---";
+                    sEst = ">" + rec.qianDu_value.str.ToString("0.0");
+                    sDelta = "---";
                 }
                 else if (rec.qianDu_value.overMaxMin == 2)
                 {
-                    sAvg = rec.qianDu_min.ToString("0.0");
-                    sMin = "---";
-                    sP = rec.qianDu_value.str.ToString("0.0");
-                    sD = "---";
+                    sMin = rec.qianDu_min.ToString("0.0");
+                    sAvg = "---";
+                    sEst = rec.qianDu_value.str.ToString("0.0");
+                    sDelta = "---";
                 }
                 else
                 {
-                    sAvg = rec.qianDu_min.ToString("0.0");
-                    sMin = rec.qianDu_avg.ToString("0.0");
-                    sP = rec.qianDu_value.str.ToString("0.0");
+                    sMin = rec.qianDu_min.ToString("0.0");
+                    sAvg = rec.qianDu_avg.ToString("0.0");
+                    sEst = rec.qianDu_value.str.ToString("0.0");
                     // Standard deviation uses two decimals; the other strengths use one.
-                    sD = rec.qianDu_delta.ToString("0.00");
+                    sDelta = rec.qianDu_delta.ToString("0.00");
                 }
 
-                // Column 10 is the average column and receives sMin, which holds qianDu_avg.
-                // Column 12 is the minimum column and receives sAvg, which holds qianDu_min. Keep
-                // this pairing if the variables are renamed.
                 NPOI.SS.UserModel.ICell dCell10 = dataRow.CreateCell(10);
-                dCell10.SetCellValue(sMin);
+                dCell10.SetCellValue(sAvg);
                 dCell10.CellStyle = bBorderNumStyle;
 
                 NPOI.SS.UserModel.ICell dCell11 = dataRow.CreateCell(11);
-                dCell11.SetCellValue(sD);
+                dCell11.SetCellValue(sDelta);
                 dCell11.CellStyle = bBorderNormalStyle;
 
                 NPOI.SS.UserModel.ICell dCell12 = dataRow.CreateCell(12);
-                dCell12.SetCellValue(sAvg);
+                dCell12.SetCellValue(sMin);
                 dCell12.CellStyle = bBorderNumStyle;
 
                 NPOI.SS.UserModel.ICell dCell13 = dataRow.CreateCell(13);
-                dCell13.SetCellValue(sP);
+                dCell13.SetCellValue(sEst);
                 dCell13.CellStyle = bBorderNumStyle;
 
                 NPOI.SS.UserModel.ICell dCell14 = dataRow.CreateCell(14);

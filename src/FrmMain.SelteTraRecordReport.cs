@@ -75,17 +75,17 @@ namespace ReboundAnalyzer
                 rowCount = fixedRowCount + dataRowCount; // 总行数=固定行+数据行
                 XWPFTable table = doc.CreateTable(rowCount, colCount);
                 table.Width = 100; // 100%宽度
-                int[] _columnWidths = new int[26];
+                int[] columnWidths = new int[26];
                 for (int i = 0; i < 26; i++)
                 {
                     // There are 26 columns in all. The area column and the two strength columns
                     // (0, 24, 25) are wider, and the rest share one width.
-                    _columnWidths[i] = 3846;
+                    columnWidths[i] = 3846;
                 }
-                _columnWidths[0] = 5000;
-                _columnWidths[24] = 5000;
-                _columnWidths[25] = 5000;
-                NpoiTableExt.SetColumnWidths(table, _columnWidths);
+                columnWidths[0] = 5000;
+                columnWidths[24] = 5000;
+                columnWidths[25] = 5000;
+                NpoiTableExt.SetColumnWidths(table, columnWidths);
                 NpoiTableExt.SetTableFontSize(table, 9);
                 // 填充表格内容
                 // 行0 委托单位
@@ -102,8 +102,8 @@ namespace ReboundAnalyzer
                 row0.GetCell(12).SetText("混凝土品种");
                 NpoiTableExt.MergeHorizontal(table, 0, 17, 18);
                 // The concrete type comes from the pump checkbox, not from the record.
-                string TypePump = chkPump.Checked ? "泵送" : "非泵送";
-                row0.GetCell(17).SetText(TypePump);
+                string pumpType = chkPump.Checked ? "泵送" : "非泵送";
+                row0.GetCell(17).SetText(pumpType);
                 NpoiTableExt.MergeHorizontal(table, 0, 19, 21);
                 row0.GetCell(19).SetText("检测日期");
                 NpoiTableExt.MergeHorizontal(table, 0, 22, colCount - 1);
@@ -259,11 +259,11 @@ namespace ReboundAnalyzer
                         tableRow.GetCell(19).SetText(calcResult.ToString("0.0")); // 表面修正
 
                         // 碳化深度
-                        csGlobal.carbonOneDef cTest = para.carb.Area[m];
-                        tableRow.GetCell(20).SetText(cTest.c[0].ToString("0.0"));
-                        tableRow.GetCell(21).SetText(cTest.c[1].ToString("0.0"));
-                        tableRow.GetCell(22).SetText(cTest.c[2].ToString("0.0"));
-                        tableRow.GetCell(23).SetText(cTest.avg.ToString("0.0"));
+                        csGlobal.carbonOneDef carbArea = para.carb.Area[m];
+                        tableRow.GetCell(20).SetText(carbArea.c[0].ToString("0.0"));
+                        tableRow.GetCell(21).SetText(carbArea.c[1].ToString("0.0"));
+                        tableRow.GetCell(22).SetText(carbArea.c[2].ToString("0.0"));
+                        tableRow.GetCell(23).SetText(carbArea.avg.ToString("0.0"));
 
                         // 抗压强度
                         calcResult = rs.pumped_corr + rs.qianDu_value.str;
@@ -323,56 +323,54 @@ namespace ReboundAnalyzer
                 NpoiTableExt.MergeHorizontal(table, idxRow, 0, 3);
                 rowF.GetCell(0).SetText("测试面状况");
                 NpoiTableExt.MergeHorizontal(table, idxRow, 4, 16);
-                string tempT = cbxSide.Text;
+                string side = cbxSide.Text;
                 string dirT = cbxDir.Text;
-                string desSitu = cbxDryWet.Text;
-                string desSmo = cbxSmooth.Text;
+                string dryWet = cbxDryWet.Text;
+                string smooth = cbxSmooth.Text;
                 // This produces text like "side ( dry、smooth )" from the three combo boxes.
-                string sideStatus = tempT + " ( " + desSitu + "、" + desSmo + " )";
+                string sideStatus = side + " ( " + dryWet + "、" + smooth + " )";
                 rowF.GetCell(4).SetText(sideStatus);
                 NpoiTableExt.MergeHorizontal(table, idxRow, 17, 19);
                 rowF.GetCell(17).SetText("测区砼抗压强度换算值平均值mfccu(MPa)");
                 NpoiTableExt.MergeHorizontal(table, idxRow, 20, 23);
-                string avgs = " ";
-                string deltas = " ";
-                string mins = " ";
-                string dels = " ";
+                string minText = " ";
+                string avgText = " ";
+                string estText = " ";
+                string deltaText = " ";
                 // Here -1 prints "<", 1 prints ">", and 2 prints plain numbers. In all three cases
                 // the mean and the standard deviation show "---", and only other codes fill them.
-                // avgs holds qianDu_min for the minimum cell, deltas holds qianDu_avg for the mean
-                // cell, mins holds qianDu_value.str for the estimated strength, and dels holds
-                // qianDu_delta to two decimals for the standard deviation.
+                // The deviation keeps two decimals.
                 if (rs.qianDu_value.overMaxMin == -1)
                 {
-                    avgs = "<" + rs.qianDu_min.ToString("0.0");
-                    deltas = "---";
-                    mins = "<" + rs.qianDu_value.str.ToString("0.0");
-                    dels = "---";
+                    minText = "<" + rs.qianDu_min.ToString("0.0");
+                    avgText = "---";
+                    estText = "<" + rs.qianDu_value.str.ToString("0.0");
+                    deltaText = "---";
                 }
                 else if (rs.qianDu_value.overMaxMin == 1)
                 {
-                    avgs = ">" + rs.qianDu_min.ToString("0.0");
-                    deltas = "---";
-                    mins = ">" + rs.qianDu_value.str.ToString("0.0");
-                    dels = "---";
+                    minText = ">" + rs.qianDu_min.ToString("0.0");
+                    avgText = "---";
+                    estText = ">" + rs.qianDu_value.str.ToString("0.0");
+                    deltaText = "---";
                 }
                 else if (rs.qianDu_value.overMaxMin == 2)
                 {
-                    avgs = rs.qianDu_min.ToString("0.0");
-                    deltas = "---";
-                    mins = rs.qianDu_value.str.ToString("0.0");
-                    dels = "---";
+                    minText = rs.qianDu_min.ToString("0.0");
+                    avgText = "---";
+                    estText = rs.qianDu_value.str.ToString("0.0");
+                    deltaText = "---";
                 }
                 else
                 {
-                    avgs = rs.qianDu_min.ToString("0.0");
-                    deltas = rs.qianDu_avg.ToString("0.0");
-                    mins = rs.qianDu_value.str.ToString("0.0");
-                    dels = rs.qianDu_delta.ToString("0.00");
+                    minText = rs.qianDu_min.ToString("0.0");
+                    avgText = rs.qianDu_avg.ToString("0.0");
+                    estText = rs.qianDu_value.str.ToString("0.0");
+                    deltaText = rs.qianDu_delta.ToString("0.00");
                 }
-                rowF.GetCell(20).SetText(deltas);
+                rowF.GetCell(20).SetText(avgText);
                 rowF.GetCell(24).SetText("测区砼抗压强度最小值fccu,min(MPa)");
-                rowF.GetCell(25).SetText(avgs);
+                rowF.GetCell(25).SetText(minText);
                 NpoiTableExt.SetTableFontSize(table, 9);
 
                 idxRow++;
@@ -386,9 +384,9 @@ namespace ReboundAnalyzer
                 NpoiTableExt.MergeHorizontal(table, idxRow, 17, 19);
                 rowDegree.GetCell(17).SetText("测区砼抗压强度换算值标准差Sfccu(MPa)");
                 NpoiTableExt.MergeHorizontal(table, idxRow, 20, 23);
-                rowDegree.GetCell(20).SetText(dels);
+                rowDegree.GetCell(20).SetText(deltaText);
                 rowDegree.GetCell(24).SetText("现龄期混凝土强度推定值fcu,e(MPa)");
-                rowDegree.GetCell(25).SetText(mins);
+                rowDegree.GetCell(25).SetText(estText);
                 NpoiTableExt.SetTableFontSize(table, 9);
 
                 idxRow++;
@@ -397,17 +395,17 @@ namespace ReboundAnalyzer
                 NpoiTableExt.MergeHorizontal(table, idxRow, 0, 3);
                 rowDevice.GetCell(0).SetText("仪器状态");
                 NpoiTableExt.MergeHorizontal(table, idxRow, 4, colCount - 1);
-                float sFC = 80;
-                float sHC = 80;
+                float rateFront = 80;
+                float rateBack = 80;
                 // TryParse sets the out value to 0 when parsing fails, so the default of 80 is
                 // lost and unreadable text ends up "异常".
-                float.TryParse(cbxRateFront.Text, out sFC);
-                float.TryParse(cbxRateBack.Text, out sHC);
+                float.TryParse(cbxRateFront.Text, out rateFront);
+                float.TryParse(cbxRateBack.Text, out rateBack);
                 // The range is exclusive, so only values strictly between 77 and 83 count as
                 // normal. 77 and 83 themselves are "异常".
-                string FC = sFC > 77 && sFC < 83 ? "正常" : "异常";
-                string HC = sHC > 77 && sHC < 83 ? "正常" : "异常";
-                rowDevice.GetCell(4).SetText("检测前：" + FC + " 检测后：" + HC);
+                string frontState = rateFront > 77 && rateFront < 83 ? "正常" : "异常";
+                string backState = rateBack > 77 && rateBack < 83 ? "正常" : "异常";
+                rowDevice.GetCell(4).SetText("检测前：" + frontState + " 检测后：" + backState);
                 NpoiTableExt.SetTableFontSize(table, 9);
                 // 5. 空行
                 doc.CreateParagraph();

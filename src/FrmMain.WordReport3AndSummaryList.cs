@@ -36,10 +36,10 @@ namespace ReboundAnalyzer
                 string gjName = BinStructHelper.SByteToString(para.gjName);
                 // The rule lookup fills a one-element array, and the rule name and code come from
                 // its only entry.
-                ruleDef[] rdDemo = new ruleDef[1];
-                ReboundDll.ht_func_get_rule_dll(rec.para.guiChen, rdDemo);
-                string rulename = BinStructHelper.SByteToString(rdDemo[0].RuleName);
-                string rulecode = BinStructHelper.SByteToString(rdDemo[0].RuleCode);
+                ruleDef[] ruleArray = new ruleDef[1];
+                ReboundDll.ht_func_get_rule_dll(rec.para.guiChen, ruleArray);
+                string ruleName = BinStructHelper.SByteToString(ruleArray[0].RuleName);
+                string ruleCode = BinStructHelper.SByteToString(ruleArray[0].RuleCode);
 
                 // ----------------- 页1 原始记录表格 -----------------
                 XWPFParagraph titlePara = doc.CreateParagraph();
@@ -56,9 +56,9 @@ namespace ReboundAnalyzer
                 // gives 7+12=19.
                 int rows1 = 7;
                 int cols1 = 23;
-                int validPntCount = para.ceQu;
+                int validCeQu = para.ceQu;
                 int tableRows1 = 10;
-                if (validPntCount > 10) tableRows1 = validPntCount;
+                if (validCeQu > 10) tableRows1 = validCeQu;
                 rows1 += tableRows1;
 
                 XWPFTable table = doc.CreateTable(rows1, cols1);
@@ -132,7 +132,7 @@ namespace ReboundAnalyzer
                     int start = i * 16;
                     // Rows past ceQu are filled with placeholders so the table keeps its minimum
                     // height of ten data rows.
-                    if (i < validPntCount)
+                    if (i < validCeQu)
                     {
                         for (int c = 0; c < 16; c++)
                         {
@@ -163,12 +163,12 @@ namespace ReboundAnalyzer
                 int extraStart = 5 + tableRows1;
                 XWPFTableRow row5f = table.GetRow(extraStart);
                 NpoiTableExt.MergeHorizontal(table, extraStart, 0, 11);
-                string s1 = cbxSide.Text;
-                string s2 = cbxDir.Text;
-                string s3 = cbxDryWet.Text;
-                string s4 = cbxSmooth.Text;
+                string side = cbxSide.Text;
+                string dir = cbxDir.Text;
+                string dryWet = cbxDryWet.Text;
+                string smooth = cbxSmooth.Text;
                 // The direction value is followed by a degree sign.
-                string line1 = "测试面状况：" + s1 + "、" + s2 + "°、" + s3 + "、" + s4;
+                string line1 = "测试面状况：" + side + "、" + dir + "°、" + dryWet + "、" + smooth;
                 row5f.GetCell(0).SetText(line1);
                 NpoiTableExt.MergeHorizontal(table, extraStart, 12, 18);
                 string qual = GlobalPersonData.GetCertNoByName(GlobalPersonData.CurrentAssign.TestPerson1);
@@ -206,7 +206,7 @@ namespace ReboundAnalyzer
                 // ----------------- 页2 结果强度计算表 -----------------
                 int currentRow = 0;
                 int columns2 = 8;
-                validPntCount = para.ceQu;
+                validCeQu = para.ceQu;
                 // Second table has a header row, then tableRows1 data rows, then three footer
                 // rows. Two footer rows carry the result and one the standard. With 10 data rows
                 // that makes 14 rows.
@@ -226,7 +226,7 @@ namespace ReboundAnalyzer
                     XWPFTableRow row = table2.GetRow(currentRow);
                     NpoiTableExt.SetRowAlignment(table2, currentRow, ParagraphAlignment.CENTER);
                     row.GetCell(0).SetText((i + 1).ToString());
-                    if (i < validPntCount)
+                    if (i < validCeQu)
                     {
                         row.GetCell(1).SetText(rec.cq_avg[i].ToString("0.0"));
                         row.GetCell(2).SetText(rec.angle_corr[i].ToString("0.0"));
@@ -280,9 +280,9 @@ namespace ReboundAnalyzer
                 NpoiTableExt.MergeVertical(table2, extraRow2, extraRow2 + 1, 0);
                 eRow1.GetCell(0).SetText("推定结果");
                 NpoiTableExt.MergeHorizontal(table2, extraRow2, 1, columns2 - 1);
-                string PumpType = chkPump.Checked ? "泵送" : "非泵送";
-                string cntr = rulename.ToString()+"  "+ PumpType + "  修正量= "+para.coreCorrect.ToString("0.0") + "MPa  ";
-                eRow1.GetCell(1).SetText(cntr);
+                string pumpType = chkPump.Checked ? "泵送" : "非泵送";
+                string text = ruleName.ToString()+"  "+ pumpType + "  修正量= "+para.coreCorrect.ToString("0.0") + "MPa  ";
+                eRow1.GetCell(1).SetText(text);
 
                 extraRow2 = 1 + tableRows1 + 1;
                 XWPFTableRow eRow2 = table2.GetRow(extraRow2);
@@ -292,21 +292,21 @@ namespace ReboundAnalyzer
                 // blanked. Only other values show all four figures.
                 if (rec.qianDu_value.overMaxMin == -1)
                 {
-                    cntr = $"推定强度: < {rec.qianDu_value.str:0.0}MPa  平均强度: ---  最小强度: < {rec.qianDu_min:0.0}MPa  标准差: --- ";
+                    text = $"推定强度: < {rec.qianDu_value.str:0.0}MPa  平均强度: ---  最小强度: < {rec.qianDu_min:0.0}MPa  标准差: --- ";
                 }
                 else if(rec.qianDu_value.overMaxMin == 1)
                 {
-                    cntr = $"推定强度: > {rec.qianDu_value.str:0.0}MPa  平均强度: ---  最小强度: > {rec.qianDu_min:0.0}MPa  标准差: --- ";
+                    text = $"推定强度: > {rec.qianDu_value.str:0.0}MPa  平均强度: ---  最小强度: > {rec.qianDu_min:0.0}MPa  标准差: --- ";
                 }
                 else if (rec.qianDu_value.overMaxMin == 2)
                 {
-                    cntr = $"推定强度:  {rec.qianDu_value.str:0.0}MPa  平均强度: ---  最小强度:  {rec.qianDu_min:0.0}MPa  标准差: --- ";
+                    text = $"推定强度:  {rec.qianDu_value.str:0.0}MPa  平均强度: ---  最小强度:  {rec.qianDu_min:0.0}MPa  标准差: --- ";
                 }
                 else
                 {
-                    cntr = $"推定强度: {rec.qianDu_value.str:0.0}MPa  平均强度: {rec.qianDu_avg:0.0}MPa  最小强度: {rec.qianDu_min:0.0}MPa  标准差: {rec.qianDu_delta:0.00}MPa";
+                    text = $"推定强度: {rec.qianDu_value.str:0.0}MPa  平均强度: {rec.qianDu_avg:0.0}MPa  最小强度: {rec.qianDu_min:0.0}MPa  标准差: {rec.qianDu_delta:0.00}MPa";
                 }
-                eRow2.GetCell(1).SetText(cntr);
+                eRow2.GetCell(1).SetText(text);
 
 
                 extraRow2 = 1 + tableRows1 + 2;
@@ -314,9 +314,9 @@ namespace ReboundAnalyzer
                 NpoiTableExt.SetRowAlignment(table2, extraRow2, ParagraphAlignment.CENTER);
                 eRow3.GetCell(0).SetText("执行标准");
                 NpoiTableExt.MergeHorizontal(table2, extraRow2, 1, columns2 - 1);
-                // The empty-string fallback applies only when rulecode is null.
-                cntr = rulecode??"";
-                eRow3.GetCell(1).SetText(cntr);
+                // The empty-string fallback applies only when ruleCode is null.
+                text = ruleCode??"";
+                eRow3.GetCell(1).SetText(text);
 
                 // 签名行（一行，字号12磅）
                 doc.CreateParagraph(); // 空一行
@@ -404,9 +404,7 @@ namespace ReboundAnalyzer
                 int ceQuCount = (int)para.ceQu;
                 float avgCarb = (float)para.carb.avg;          // 平均碳化深度
                 float minStr = rec.qianDu_min;               // 最小强度
-                // Despite the variable name, this holds qianDu_avg, the average strength, and is
-                // written under the 平均值 header.
-                float maxStr = rec.qianDu_avg;              // 平均强度
+                float avgStr = rec.qianDu_avg;              // 平均强度
                 float stdDev = rec.qianDu_delta;              // 标准差
                 float estimated = (float)rec.qianDu_value.str;        // 推定值
 
@@ -421,7 +419,7 @@ namespace ReboundAnalyzer
                 // 最小值
                 var cell3 = dataRow.CreateCell(3); cell3.SetCellValue(minStr); cell3.CellStyle = oneDecimalStyle;
                 // 平均值
-                var cell4 = dataRow.CreateCell(4); cell4.SetCellValue(maxStr); cell4.CellStyle = oneDecimalStyle;
+                var cell4 = dataRow.CreateCell(4); cell4.SetCellValue(avgStr); cell4.CellStyle = oneDecimalStyle;
                 // 标准差（测区<=1时写"--"，否则保留2位小数）
                 var cell5 = dataRow.CreateCell(5);
 

@@ -25,17 +25,17 @@ namespace ReboundAnalyzer
                 var rec = _allRecords[idx];
                 var para = rec.para;
                 
-                string gjNameReBuild = BinStructHelper.SByteToString(para.gjName);
+                string compName = BinStructHelper.SByteToString(para.gjName);
           
-                string m_strRuleName;
-                string m_strRuleCode;
-                var m_RuleArray = new csGlobal.ruleDef[1];
+                string ruleName;
+                string ruleCode;
+                var ruleArray = new csGlobal.ruleDef[1];
                 // The result is read back from element 0 right after this call, so the array must
                 // have at least one element for the call to fill. The rule name and code are
                 // stored as sbyte buffers and are turned into strings here.
-                ReboundDll.ht_func_get_rule_dll(rec.para.guiChen, m_RuleArray);
-                m_strRuleName = BinStructHelper.SByteToString(m_RuleArray[0].RuleName);
-                m_strRuleCode = BinStructHelper.SByteToString(m_RuleArray[0].RuleCode);
+                ReboundDll.ht_func_get_rule_dll(rec.para.guiChen, ruleArray);
+                ruleName = BinStructHelper.SByteToString(ruleArray[0].RuleName);
+                ruleCode = BinStructHelper.SByteToString(ruleArray[0].RuleCode);
 
                 XWPFParagraph p = doc.CreateParagraph();
                 p.Alignment = ParagraphAlignment.CENTER;
@@ -95,7 +95,7 @@ namespace ReboundAnalyzer
                 MergeHorizontal(tableKs, 2, 0, 1);
                 fixRow.GetCell(0).SetText("构件名称");
                 MergeHorizontal(tableKs, 2, 2, 12);
-                fixRow.GetCell(2).SetText(gjNameReBuild);
+                fixRow.GetCell(2).SetText(compName);
 
                 MergeHorizontal(tableKs, 2, 13, 15);
                 fixRow.GetCell(13).SetText("浇筑日期");
@@ -168,15 +168,15 @@ namespace ReboundAnalyzer
 
                         // Each area has three carbonation readings, c[0] to c[2], plus their
                         // average, which fill columns 19 to 22.
-                        var teBieAreaRec = para.carb.Area[i];
+                        var carbArea = para.carb.Area[i];
                         row.GetCell(19)
-                        .SetText(teBieAreaRec.c[0].ToString("0.0"));
+                        .SetText(carbArea.c[0].ToString("0.0"));
                         row.GetCell(20)
-                        .SetText(teBieAreaRec.c[1].ToString("0.0"));
+                        .SetText(carbArea.c[1].ToString("0.0"));
                         row.GetCell(21)
-                        .SetText(teBieAreaRec.c[2].ToString("0.0"));
+                        .SetText(carbArea.c[2].ToString("0.0"));
                         row.GetCell(22)
-                        .SetText(teBieAreaRec.avg.ToString("0.0"));
+                        .SetText(carbArea.avg.ToString("0.0"));
                     }
                     else
                     {
@@ -374,7 +374,7 @@ namespace ReboundAnalyzer
                 // cols - 1 is the last column, so the text spans columns 1 to 7.
                 MergeHorizontal(tableJs, fixRow1, 1, cols - 1);
                 string pump = chkPump.Checked ? "泵送" : "非泵送";
-                string text = m_strRuleName + "  "
+                string text = ruleName + "  "
                     + pump
                     + "  修正量= " + para.coreCorrect.ToString("0.0") + "MPa  ";
                 row8.GetCell(1).SetText(text);
@@ -424,7 +424,7 @@ namespace ReboundAnalyzer
                 MergeHorizontal(tableJs, fixRow1, 1, cols - 1);
 
                 // The rule code may come back null, so it falls back to an empty cell.
-                text = m_strRuleCode ?? "";
+                text = ruleCode ?? "";
                 row10.GetCell(1).SetText(text);
 
                 doc.CreateParagraph();
@@ -469,13 +469,13 @@ namespace ReboundAnalyzer
                 var rec = _allRecords[idx];
                 var para = rec.para;
 
-                string gjNameReBuild = BinStructHelper.SByteToString(para.gjName);
-                string m_strRuleName;
-                string m_strRuleCode;
-                var m_RuleArray = new csGlobal.ruleDef[1];
-                ReboundDll.ht_func_get_rule_dll(rec.para.guiChen, m_RuleArray);
-                m_strRuleName = BinStructHelper.SByteToString(m_RuleArray[0].RuleName);
-                m_strRuleCode = BinStructHelper.SByteToString(m_RuleArray[0].RuleCode);
+                string compName = BinStructHelper.SByteToString(para.gjName);
+                string ruleName;
+                string ruleCode;
+                var ruleArray = new csGlobal.ruleDef[1];
+                ReboundDll.ht_func_get_rule_dll(rec.para.guiChen, ruleArray);
+                ruleName = BinStructHelper.SByteToString(ruleArray[0].RuleName);
+                ruleCode = BinStructHelper.SByteToString(ruleArray[0].RuleCode);
                 XWPFParagraph p = doc.CreateParagraph();
                 p.Alignment = ParagraphAlignment.CENTER;
 
@@ -530,7 +530,7 @@ namespace ReboundAnalyzer
                 MergeHorizontal(tableKs, 2, 0, 1);
                 fixRow.GetCell(0).SetText("构件名称");
                 MergeHorizontal(tableKs, 2, 2, 12);
-                fixRow.GetCell(2).SetText(gjNameReBuild);
+                fixRow.GetCell(2).SetText(compName);
 
                 MergeHorizontal(tableKs, 2, 13, 16);
                 fixRow.GetCell(13).SetText("浇筑日期");
@@ -559,8 +559,8 @@ namespace ReboundAnalyzer
                 // merged and labelled "测区" above.
                 for (int i = 0; i < 21; i++)
                 {
-                    int RESET = i + 2;
-                    fixRow.GetCell(RESET).SetText(strTitle[i]);
+                    int col = i + 2;
+                    fixRow.GetCell(col).SetText(strTitle[i]);
                 }
                 //第5行开始的数据行：
                 for (int i = 0; i < minRow; i++)
@@ -597,15 +597,15 @@ namespace ReboundAnalyzer
                         row.GetCell(18)
                         .SetText(fArea.ToString("0.0"));
 
-                        var teBieAreaRec = para.carb.Area[i];
+                        var carbArea = para.carb.Area[i];
                         row.GetCell(19)
-                        .SetText(teBieAreaRec.c[0].ToString("0.0"));
+                        .SetText(carbArea.c[0].ToString("0.0"));
                         row.GetCell(20)
-                        .SetText(teBieAreaRec.c[1].ToString("0.0"));
+                        .SetText(carbArea.c[1].ToString("0.0"));
                         row.GetCell(21)
-                        .SetText(teBieAreaRec.c[2].ToString("0.0"));
+                        .SetText(carbArea.c[2].ToString("0.0"));
                         row.GetCell(22)
-                        .SetText(teBieAreaRec.avg.ToString("0.0"));
+                        .SetText(carbArea.avg.ToString("0.0"));
                     }
                     else
                     {
@@ -764,7 +764,7 @@ namespace ReboundAnalyzer
                 row8.GetCell(0).SetText("推定结果");
                 MergeHorizontal(tableJs, fixRow1, 1, cols - 1);
                 string pump = chkPump.Checked ? "泵送" : "非泵送";
-                string text = m_strRuleName + "  "
+                string text = ruleName + "  "
                     + pump
                     + "  修正量= " + para.coreCorrect.ToString("0.0") + "MPa  ";
                 row8.GetCell(1).SetText(text);
@@ -808,7 +808,7 @@ namespace ReboundAnalyzer
                 row10.GetCell(0).SetText("执行标准");
                 MergeHorizontal(tableJs, fixRow1, 1, cols - 1);
 
-                text = m_strRuleCode ?? "";
+                text = ruleCode ?? "";
                 row10.GetCell(1).SetText(text);
 
                 doc.CreateParagraph();
