@@ -73,8 +73,8 @@ namespace ReboundAnalyzer
                 }
 
 
-                // Checked means pumped concrete (value 1), and unchecked means value 0.
-                p.benSong = chkPump.Checked ? (csGlobal.ConcreteType)1 : (csGlobal.ConcreteType)0;
+                // Checked means pumped concrete, and unchecked means non-pumped.
+                p.benSong = chkPump.Checked ? csGlobal.ConcreteType.PUMPED : csGlobal.ConcreteType.NON_PUMPED;
 
                 // Unrecognised rule text falls back to STD_PUMPED, while "其他" selects NON.
                 switch (cbxRule.Text)
@@ -559,7 +559,7 @@ namespace ReboundAnalyzer
                 hour = (sbyte)dt.Hour,
                 min = (sbyte)dt.Minute,
                 sec = (sbyte)dt.Second,
-                week = (sbyte)(int)dt.DayOfWeek
+                week = (sbyte)dt.DayOfWeek
             };
         }
 
@@ -671,22 +671,22 @@ namespace ReboundAnalyzer
             switch (cbxCompType.Text)
             {
                 case "梁":
-                    p.type = (int)1;
+                    p.type = 1;
                     break;
                 case "柱":
-                    p.type = (int)2;
+                    p.type = 2;
                     break;
                 case "墙":
-                    p.type = (int)3;
+                    p.type = 3;
                     break;
                 case "板":
-                    p.type = (int)4;
+                    p.type = 4;
                     break;
                 case "承台":
-                    p.type = (int)5;
+                    p.type = 5;
                     break;
                 default:
-                    p.type = (int)6;
+                    p.type = 6;
                     break;
 
             }

@@ -308,8 +308,7 @@ namespace ReboundAnalyzer
                 dCell6.CellStyle = bBorderNormalStyle;
 
                 NPOI.SS.UserModel.ICell dCell7 = dataRow.CreateCell(7);
-                // Cast so the age is written as a numeric cell.
-                dCell7.SetCellValue((double)para.date);
+                dCell7.SetCellValue(para.date);
                 dCell7.CellStyle = bBorderNormalStyle;
 
                 // 碳化深度保留1位小数
@@ -388,7 +387,7 @@ namespace ReboundAnalyzer
                 {
                     // Example: an estimate of 37.5 MPa on C30 gives 37.5 / 30 × 100 = 125.0%. An
                     // unlisted grade divides by 1.0, so the cell shows the strength times 100.
-                    float calcPct = rec.qianDu_value.str / (float)GetGradeValue(BinStructHelper.SByteToString(para.level)) * 100.0f;
+                    float calcPct = rec.qianDu_value.str / GetGradeValue(BinStructHelper.SByteToString(para.level)) * 100.0f;
                     dCell14.SetCellValue(calcPct.ToString("0.0") + "%");
                 }
                 dCell14.CellStyle = bBorderNormalStyle;

@@ -324,7 +324,6 @@ namespace ReboundAnalyzer
                 rowF.GetCell(0).SetText("测试面状况");
                 NpoiTableExt.MergeHorizontal(table, idxRow, 4, 16);
                 string side = cbxSide.Text;
-                string dirT = cbxDir.Text;
                 string dryWet = cbxDryWet.Text;
                 string smooth = cbxSmooth.Text;
                 // This produces text like "side ( dry、smooth )" from the three combo boxes.

@@ -99,7 +99,7 @@ namespace ReboundAnalyzer
                 NpoiTableExt.MergeHorizontal(table, 2, 16, 22);
                 // para.date is printed in default format inside parentheses after the cast date,
                 // for example "yyyy-MM-dd (28天)".
-                string castDateStr = dtpCast.Value.ToString("yyyy-MM-dd") + " (" + para.date.ToString("") + "天)";
+                string castDateStr = dtpCast.Value.ToString("yyyy-MM-dd") + " (" + para.date.ToString() + "天)";
                 row2.GetCell(16).SetText(castDateStr);
 
                 // ------ 原始回弹值表头 ------
@@ -139,7 +139,7 @@ namespace ReboundAnalyzer
                             if (c < para.pnt) { int val = rec.cq[start + c]; row.GetCell(c + 2).SetText(val.ToString()); }
                             else row.GetCell(c + 2).SetText("--");
                         }
-                        float avg = rec.cq_avg[i]; row.GetCell(18).SetText(avg.ToString("0.0"));
+                        row.GetCell(18).SetText(rec.cq_avg[i].ToString("0.0"));
                         var carb = para.carb.Area[i];
                         row.GetCell(19).SetText(carb.c[0].ToString("0.0"));
                         row.GetCell(20).SetText(carb.c[1].ToString("0.0"));
@@ -281,7 +281,7 @@ namespace ReboundAnalyzer
                 eRow1.GetCell(0).SetText("推定结果");
                 NpoiTableExt.MergeHorizontal(table2, extraRow2, 1, columns2 - 1);
                 string pumpType = chkPump.Checked ? "泵送" : "非泵送";
-                string text = ruleName.ToString()+"  "+ pumpType + "  修正量= "+para.coreCorrect.ToString("0.0") + "MPa  ";
+                string text = ruleName+"  "+ pumpType + "  修正量= "+para.coreCorrect.ToString("0.0") + "MPa  ";
                 eRow1.GetCell(1).SetText(text);
 
                 extraRow2 = 1 + tableRows1 + 1;
@@ -401,12 +401,12 @@ namespace ReboundAnalyzer
                 htParaDef para = rec.para;
                 string gjName = BinStructHelper.SByteToString(para.gjName);
                 // ceQu is also used below to decide whether a standard deviation is written.
-                int ceQuCount = (int)para.ceQu;
-                float avgCarb = (float)para.carb.avg;          // 平均碳化深度
+                int ceQuCount = para.ceQu;
+                float avgCarb = para.carb.avg;          // 平均碳化深度
                 float minStr = rec.qianDu_min;               // 最小强度
                 float avgStr = rec.qianDu_avg;              // 平均强度
                 float stdDev = rec.qianDu_delta;              // 标准差
-                float estimated = (float)rec.qianDu_value.str;        // 推定值
+                float estimated = rec.qianDu_value.str;        // 推定值
 
                 var dataRow = sheet.CreateRow(r++);
                 dataRow.HeightInPoints = 20;

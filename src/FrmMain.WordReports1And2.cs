@@ -101,7 +101,7 @@ namespace ReboundAnalyzer
                 fixRow.GetCell(13).SetText("浇筑日期");
                 MergeHorizontal(tableKs, 2, 16, 22);
                 string strDate = dtpCast.Value.ToString("yyyy-MM-dd")
-                    + " (" + para.date.ToString("") + "天)";
+                    + " (" + para.date.ToString() + "天)";
                 fixRow.GetCell(16).SetText(strDate);
 
                 //第3行
@@ -160,11 +160,8 @@ namespace ReboundAnalyzer
                                 .SetText("--");
                             }
                         }
-                        // The value is cast to float before formatting, so it prints with one
-                        // decimal.
-                        float fArea = (float)(rec.cq_avg[i]);
                         row.GetCell(18)
-                        .SetText(fArea.ToString("0.0"));
+                        .SetText(rec.cq_avg[i].ToString("0.0"));
 
                         // Each area has three carbonation readings, c[0] to c[2], plus their
                         // average, which fill columns 19 to 22.
@@ -451,7 +448,6 @@ namespace ReboundAnalyzer
             // The document is closed only after the file stream has been disposed, so the write
             // has finished first.
             doc.Close();
-            return;
         }
        
         /// <summary>
@@ -536,7 +532,7 @@ namespace ReboundAnalyzer
                 fixRow.GetCell(13).SetText("浇筑日期");
                 MergeHorizontal(tableKs, 2, 17, 22);
                 string strDate = dtpCast.Value.ToString("yyyy-MM-dd")
-                    + " (" + para.date.ToString("") + "天)";
+                    + " (" + para.date.ToString() + "天)";
                 fixRow.GetCell(17).SetText(strDate);
 
                 //第3行
@@ -559,8 +555,7 @@ namespace ReboundAnalyzer
                 // merged and labelled "测区" above.
                 for (int i = 0; i < 21; i++)
                 {
-                    int col = i + 2;
-                    fixRow.GetCell(col).SetText(strTitle[i]);
+                    fixRow.GetCell(i + 2).SetText(strTitle[i]);
                 }
                 //第5行开始的数据行：
                 for (int i = 0; i < minRow; i++)
@@ -593,9 +588,8 @@ namespace ReboundAnalyzer
                                 .SetText("--");
                             }
                         }
-                        float fArea = (float)(rec.cq_avg[i]);
                         row.GetCell(18)
-                        .SetText(fArea.ToString("0.0"));
+                        .SetText(rec.cq_avg[i].ToString("0.0"));
 
                         var carbArea = para.carb.Area[i];
                         row.GetCell(19)
@@ -828,7 +822,6 @@ namespace ReboundAnalyzer
                 doc.Write(fs);
 
             doc.Close();
-            return;
         }
     }
 }
