@@ -119,7 +119,7 @@ namespace ReboundAnalyzer
             XWPFTable dataTable = doc.CreateTable(totalRowN, totalCol);
             int[] colWidthArr = new int[totalCol];
             colWidthArr[0] = 300;
-            for (int i = 1; i <= 16; i++) colWidthArr[i] = 200;    // 16列回弹数据更细
+            for (int i = 1; i <= GlobalConst.REBOUND_PER_AREA; i++) colWidthArr[i] = 200;    // 16列回弹数据更细
             colWidthArr[17] = 300;
             for (int i = 18; i <= 21; i++) colWidthArr[i] = 200;   // 碳化数据更细
             // This overrides the loop above, so the average column ends up 300 wide like the
@@ -143,7 +143,7 @@ namespace ReboundAnalyzer
             XWPFTableRow h2 = dataTable.GetRow(rowIndex++);
             dataTable.SetRowAlignment(1, ParagraphAlignment.CENTER);
             h2.GetCell(0).SetText("测区");
-            for (int i = 1; i <= 16; i++)
+            for (int i = 1; i <= GlobalConst.REBOUND_PER_AREA; i++)
                 h2.GetCell(i).SetText(i.ToString("00"));
             h2.GetCell(17).SetText("Rm");
             // 碳化子列：1、2、3、平均
@@ -161,9 +161,9 @@ namespace ReboundAnalyzer
                 {
                     // item.cq holds a fixed block of 16 slots per area whatever para.pnt is. Area
                     // 3 (i = 2) therefore starts at index 32.
-                    int start = i * 16;
+                    int start = i * GlobalConst.REBOUND_PER_AREA;
                     // 16个回弹值
-                    for (int j = 0; j < 16; j++)
+                    for (int j = 0; j < GlobalConst.REBOUND_PER_AREA; j++)
                     {
                         // Slots past the configured number of points per area are shown as "--"
                         // rather than read from cq.
@@ -184,7 +184,7 @@ namespace ReboundAnalyzer
                 else
                 {
                     // 空行补短横杠
-                    for (int j = 1; j <= 16; j++) dataRow.GetCell(j).SetText("--");
+                    for (int j = 1; j <= GlobalConst.REBOUND_PER_AREA; j++) dataRow.GetCell(j).SetText("--");
                     dataRow.GetCell(17).SetText("--");
                     dataRow.GetCell(18).SetText("--");
                     dataRow.GetCell(19).SetText("--");
@@ -318,10 +318,10 @@ namespace ReboundAnalyzer
                     dataRow.CreateCell(0).SetCellValue(name);
                     dataRow.CreateCell(1).SetCellValue(i + 1);
                     // 16个回弹值
-                    int start = i * 16;
+                    int start = i * GlobalConst.REBOUND_PER_AREA;
                     // The 16 slots of one area go into a single comma-separated cell, for example
                     // "35,36,...", whatever the configured number of points.
-                    string rebound = string.Join(",", item.cq.Skip(start).Take(16));
+                    string rebound = string.Join(",", item.cq.Skip(start).Take(GlobalConst.REBOUND_PER_AREA));
                     dataRow.CreateCell(2).SetCellValue(rebound);
 
                     // 碳化三个值 + 平均

@@ -236,7 +236,7 @@ namespace ReboundAnalyzer
                 col.ReadOnly = true;
             }
             // 明确将可编辑的回弹值列设为可写
-            for (int i = 1; i <= 16; i++)
+            for (int i = 1; i <= csGlobal.GlobalConst.REBOUND_PER_AREA; i++)
             {
                 string colName = "colR" + i.ToString("00");
                 if (dgvDebound.Columns.Contains(colName))
@@ -295,7 +295,7 @@ namespace ReboundAnalyzer
                         return;
                     }
 
-                    if (colIdx < 1 || colIdx > 16)
+                    if (colIdx < 1 || colIdx > csGlobal.GlobalConst.REBOUND_PER_AREA)
                     {
                         _isLoadingUI = false;
                         return;
@@ -321,7 +321,7 @@ namespace ReboundAnalyzer
                     // Readings are stored flat with 16 per test area, so area row 2 and column
                     // colR05 land at 2*16 + 4 = 36. An index outside cq is skipped silently, and
                     // the record is still recomputed.
-                    int byteIdx = logicRow * 16 + (colIdx - 1);
+                    int byteIdx = logicRow * csGlobal.GlobalConst.REBOUND_PER_AREA + (colIdx - 1);
 
                     if (byteIdx >= 0 && byteIdx < rec.cq.Length)
                     {
@@ -347,7 +347,7 @@ namespace ReboundAnalyzer
                     // Carbonation depths are clamped to 0–6 rather than rejected, so 7.2 is stored
                     // as 6.
                     if (newVal < 0f) newVal = 0f;
-                    if (newVal > 6f) newVal = 6f;
+                    if (newVal > csGlobal.GlobalConst.CARBON_DEPTH_MAX) newVal = csGlobal.GlobalConst.CARBON_DEPTH_MAX;
 
                     p.carb.Area[logicRow].c[areaIdx] = newVal;
                 }
@@ -454,7 +454,7 @@ namespace ReboundAnalyzer
             float totalSum = 0f;
 
             // No more than 16 areas are read, even when ceQu is larger.
-            for (int i = 0; i < para.ceQu && i < 16; i++)
+            for (int i = 0; i < para.ceQu && i < csGlobal.GlobalConst.MAX_TEST_AREAS; i++)
             {
                 float a = para.carb.Area[i].avg;
                 // Areas whose average is 0 are left out of both the sum and the count, so areas of

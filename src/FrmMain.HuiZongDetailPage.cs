@@ -121,7 +121,7 @@ namespace ReboundAnalyzer
             headerRow2.GetCell(4).SetText("测区");
             // Sixteen reading slots of two grid columns each fill columns 8 to 39, and the average
             // takes 40 to 43. Together they match the reading header span of 8 to 43.
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < csGlobal.GlobalConst.REBOUND_PER_AREA; i++)
             {
                 NpoiTableExt.MergeHorizontal(table, 3, 8 + 2 * i, 8 + 2 * i + 1);
                 headerRow2.GetCell(8 + 2 * i).SetText((i + 1).ToString("00"));
@@ -157,8 +157,8 @@ namespace ReboundAnalyzer
                     // whatever para.pnt is. Area i, reading j sits at i * 16 + j, so the fifth
                     // reading of the third area is index 36. The array must hold at least ceQu *
                     // 16 values.
-                    int index = i * 16;
-                    for (int j = 0; j < 16; j++)
+                    int index = i * csGlobal.GlobalConst.REBOUND_PER_AREA;
+                    for (int j = 0; j < csGlobal.GlobalConst.REBOUND_PER_AREA; j++)
                     {
                         // Slots at or past para.pnt show "--". They still occupy their place in
                         // item.cq because of the fixed stride.
@@ -214,7 +214,7 @@ namespace ReboundAnalyzer
                 }
                 else
                 {
-                    for (int j = 0; j < 16; j++)
+                    for (int j = 0; j < csGlobal.GlobalConst.REBOUND_PER_AREA; j++)
                     {
                         NpoiTableExt.MergeHorizontal(table, currentRow - 1, 8 + 2 * j, 8 + 2 * j + 1);
                         dataRow.GetCell(8 + 2 * j).SetText("--");

@@ -200,7 +200,7 @@ namespace ReboundAnalyzer
                 NpoiTableExt.SetRowAlignment(table, 5, ParagraphAlignment.CENTER);
                 string[] nums = new string[] { "01 ", "02 ", "03 ", "04 ", "05 ", "06 ", "07 ", "08 ", "09 ", "10 ", "11 ", "12 ", "13 ", "14 ", "15 ", "16 " };
                 // Row 5 numbers the 16 reading columns, 1 to 16, that each area row fills.
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < csGlobal.GlobalConst.REBOUND_PER_AREA; i++)
                 {
                     int colIdx = 1 + i;
                     row5.GetCell(colIdx).SetText(nums[i]);
@@ -228,13 +228,13 @@ namespace ReboundAnalyzer
                     // rs.cq holds every area's readings in one flat array with 16 slots per area,
                     // so area m always starts at m*16 whatever rs.para.pnt is. For example, area 3
                     // starts at index 48. Slots at or past pnt are shown as "--".
-                    int cqStart = m * 16;
+                    int cqStart = m * csGlobal.GlobalConst.REBOUND_PER_AREA;
                     int cqMax = rs.para.pnt;
 
                     if (m < tableCeQu)
                     {
                         // 填充回弹值
-                        for (int i = 0; i < 16; i++)
+                        for (int i = 0; i < csGlobal.GlobalConst.REBOUND_PER_AREA; i++)
                         {
                             if (i < cqMax)
                             {
@@ -297,7 +297,7 @@ namespace ReboundAnalyzer
                     else
                     {
                         // 空测区填充
-                        for (int i = 0; i < 16; i++)
+                        for (int i = 0; i < csGlobal.GlobalConst.REBOUND_PER_AREA; i++)
                         {
                             tableRow.GetCell(1 + i).SetText("--");
                         }

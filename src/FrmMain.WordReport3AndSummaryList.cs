@@ -129,12 +129,12 @@ namespace ReboundAnalyzer
                     // rec.cq holds 16 readings per area, stored one area after another. Area i
                     // starts at i*16, so the third area (i=2) uses cq[32..47]. Positions at or
                     // beyond para.pnt are shown as "--".
-                    int start = i * 16;
+                    int start = i * GlobalConst.REBOUND_PER_AREA;
                     // Rows past ceQu are filled with placeholders so the table keeps its minimum
                     // height of ten data rows.
                     if (i < validCeQu)
                     {
-                        for (int c = 0; c < 16; c++)
+                        for (int c = 0; c < GlobalConst.REBOUND_PER_AREA; c++)
                         {
                             if (c < para.pnt) { int val = rec.cq[start + c]; row.GetCell(c + 2).SetText(val.ToString()); }
                             else row.GetCell(c + 2).SetText("--");
@@ -148,7 +148,7 @@ namespace ReboundAnalyzer
                     }
                     else
                     {
-                        for (int c = 0; c < 16; c++) row.GetCell(c + 2).SetText("--");
+                        for (int c = 0; c < GlobalConst.REBOUND_PER_AREA; c++) row.GetCell(c + 2).SetText("--");
                         row.GetCell(18).SetText("---");
                         row.GetCell(19).SetText("---"); row.GetCell(20).SetText("---");
                         row.GetCell(21).SetText("---"); row.GetCell(22).SetText("---");

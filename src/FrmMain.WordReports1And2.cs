@@ -140,13 +140,13 @@ namespace ReboundAnalyzer
                     // rec.cq is one flat array with 16 slots per area, whatever the point count.
                     // Area i starts at i*16, so area 3 (i = 2), point 5 (j = 4) reads index 36.
                     // Only the first para.pnt slots are printed; the rest show "--".
-                    int OneCeQuDataIdx = i * 16;
+                    int OneCeQuDataIdx = i * csGlobal.GlobalConst.REBOUND_PER_AREA;
 
                     // Rows beyond ceQu are padding rows. The readings get "--" and the averages
                     // and carbonation cells get "---".
                     if (i < ceQu)
                     {
-                        for (int j = 0; j < 16; j++)
+                        for (int j = 0; j < csGlobal.GlobalConst.REBOUND_PER_AREA; j++)
                         {
                             if (j < para.pnt)
                             {
@@ -177,7 +177,7 @@ namespace ReboundAnalyzer
                     }
                     else
                     {
-                        for (int j = 0; j < 16; j++)
+                        for (int j = 0; j < csGlobal.GlobalConst.REBOUND_PER_AREA; j++)
                         {
                             row.GetCell(j + 2)
                             .SetText("--");
@@ -569,11 +569,11 @@ namespace ReboundAnalyzer
                     row.GetCell(0).SetText((i + 1).ToString());
                     // Same flat layout as the first report: 16 slots per area, so area i point j
                     // is rec.cq[i*16 + j]. For example, i = 4 and j = 0 gives 64.
-                    int OneCeQuDataIdx = i * 16;
+                    int OneCeQuDataIdx = i * csGlobal.GlobalConst.REBOUND_PER_AREA;
 
                     if (i < ceQu)
                     {
-                        for (int j = 0; j < 16; j++)
+                        for (int j = 0; j < csGlobal.GlobalConst.REBOUND_PER_AREA; j++)
                         {
                             if (j < para.pnt)
                             {
@@ -603,7 +603,7 @@ namespace ReboundAnalyzer
                     }
                     else
                     {
-                        for (int j = 0; j < 16; j++)
+                        for (int j = 0; j < csGlobal.GlobalConst.REBOUND_PER_AREA; j++)
                         {
                             row.GetCell(j + 2)
                             .SetText("--");

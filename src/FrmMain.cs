@@ -174,7 +174,7 @@ namespace ReboundAnalyzer
                 // The native loader gets a fixed buffer of 4000 records plus 4 bytes. A shorter
                 // file is zero-padded and a longer one is cut off. For example, a 1,000-byte file
                 // fills the first 1,000 bytes and leaves the rest zero.
-                int maxCount = 4000;
+                int maxCount = csGlobal.GlobalConst.max_record_item;
                 int singleRecordSize = Marshal.SizeOf(typeof(csGlobal.HtResultDef));
                 int bufferTotalSize = maxCount * singleRecordSize + 4;
 
@@ -403,17 +403,17 @@ namespace ReboundAnalyzer
                     // Every one of the 4000 slots gets arrays, including the unused slots past
                     // recordCount, so code that indexes them never meets null. cq is 256 bytes,
                     // which is 16 areas × 16 readings. Each area has 3 carbonation readings.
-                    csGlobal.HtResultDef[] allItems = new csGlobal.HtResultDef[4000];
-                    for (int k = 0; k < 4000; k++)
+                    csGlobal.HtResultDef[] allItems = new csGlobal.HtResultDef[csGlobal.GlobalConst.max_record_item];
+                    for (int k = 0; k < csGlobal.GlobalConst.max_record_item; k++)
                     {
                         allItems[k].cq = new byte[256];
-                        allItems[k].cq_avg = new float[16];
-                        allItems[k].qianDu_Area = new csGlobal.strenthValue[16];
-                        allItems[k].angle_corr = new float[16];
-                        allItems[k].surface_corr = new float[16];
-                        allItems[k].rebound_ready = new byte[16];
-                        allItems[k].para.carb.Area = new csGlobal.carbonOneDef[16];
-                        for (int z = 0; z < 16; z++)
+                        allItems[k].cq_avg = new float[csGlobal.GlobalConst.MAX_TEST_AREAS];
+                        allItems[k].qianDu_Area = new csGlobal.strenthValue[csGlobal.GlobalConst.MAX_TEST_AREAS];
+                        allItems[k].angle_corr = new float[csGlobal.GlobalConst.MAX_TEST_AREAS];
+                        allItems[k].surface_corr = new float[csGlobal.GlobalConst.MAX_TEST_AREAS];
+                        allItems[k].rebound_ready = new byte[csGlobal.GlobalConst.MAX_TEST_AREAS];
+                        allItems[k].para.carb.Area = new csGlobal.carbonOneDef[csGlobal.GlobalConst.MAX_TEST_AREAS];
+                        for (int z = 0; z < csGlobal.GlobalConst.MAX_TEST_AREAS; z++)
                         {
                             allItems[k].para.carb.Area[z].c = new float[3];
                         }
@@ -514,7 +514,7 @@ namespace ReboundAnalyzer
 
                 // At most 16 areas are shown, whatever ceQu holds. A ceQu of zero or less adds no
                 // rows.
-                int fixColCount = 16;
+                int fixColCount = csGlobal.GlobalConst.MAX_TEST_AREAS;
                 int pointCount = p.ceQu;
 
                 for (int i = 0; i < pointCount; i++)
@@ -524,9 +524,9 @@ namespace ReboundAnalyzer
                     // Each area owns 16 consecutive bytes of cq, so area i reads cq[i*16] to
                     // cq[i*16+15]. For example, the third area (i = 2) uses bytes 32 to 47. The
                     // Min keeps the copy inside cq if it is shorter than 256 bytes.
-                    int startIdx = i * 16;
-                    byte[] row16 = new byte[16];
-                    int len = Math.Min(16, item.cq.Length - startIdx);
+                    int startIdx = i * csGlobal.GlobalConst.REBOUND_PER_AREA;
+                    byte[] row16 = new byte[csGlobal.GlobalConst.REBOUND_PER_AREA];
+                    int len = Math.Min(csGlobal.GlobalConst.REBOUND_PER_AREA, item.cq.Length - startIdx);
                     Array.Copy(item.cq, startIdx, row16, 0, len);
 
                     var carbArea = p.carb.Area[i];

@@ -26,8 +26,7 @@ namespace ReboundAnalyzer
             public const int CARBON_DEPTH_MAX = 6;
 
             /// <summary>
-            /// Matches the 4000-entry P_Map literal in record_head; the two are not linked, so
-            /// change them together.
+            /// The number of record slots, also the length of P_Map in record_head.
             /// </summary>
             public const Int32 max_record_item = 4000;
 
@@ -347,7 +346,7 @@ namespace ReboundAnalyzer
             UInt16 P_Used_Num;
             UInt16 P_Item_Cur;
             UInt16 P_Item_LastFree;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4000)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = GlobalConst.max_record_item)]
             UInt16[] P_Map;
         }
 
