@@ -12,7 +12,6 @@ using Newtonsoft.Json;
 
 
 
-// +++++回弹============
 
 
 
@@ -31,7 +30,7 @@ namespace ReboundAnalyzer
                 return;
             }
 
-            // 增加 _allRecords 空值检查
+            // _allRecords 空值检查
             if (_allRecords == null || dgvComponent.SelectedRows.Count == 0)
             {
                 return;
@@ -850,11 +849,11 @@ namespace ReboundAnalyzer
                 var devCheck = txtDevCheck.Text;
                 var rbFront = cbxRateFront.Text;
                 var rbBack = cbxRateBack.Text;
-                // ===================== 【1】统计页 =====================
+                // ===================== 统计页 =====================
                 CreateHuiZongSummaryPage(document, selIdxList, project, person,
                     devModel, devNo, devCheck, rbFront, rbBack);
 
-                // ===================== 【2】遍历每条构件 =====================
+                // ===================== 遍历每条构件 =====================
                 int sheetIdx = 2;
                 foreach (int idx in selIdxList)
                 {

@@ -5,7 +5,7 @@ namespace ReboundAnalyzer
     public partial class FrmMain : System.Windows.Forms.Form
     {
         // ==========================================
-        // 1. 批量评定单 Excel 导出功能
+        // 批量评定单 Excel 导出
         // ==========================================
         private void ExportExcelReport_SelteTraBatch(List<int> selIdxList, string savePath)
         {
@@ -450,7 +450,7 @@ namespace ReboundAnalyzer
         }
 
         // ==========================================
-        // 2. Word 报告导出功能
+        // Word 报告导出
         // ==========================================
         private void ExportWordReport_AldaRo(List<int> selIdxList, string savePath)
         {

@@ -192,7 +192,7 @@ namespace ReboundAnalyzer
                 dev = "率定值(前/后)：" + fr + "/" + br;
                 row6.GetCell(18).SetText(dev);
 
-                // 增加空行 + 居中粗体标题
+                // 空行 + 居中粗体标题
                 doc.CreateParagraph();
                 XWPFParagraph title2Para = doc.CreateParagraph();
                 title2Para.Alignment = ParagraphAlignment.CENTER;

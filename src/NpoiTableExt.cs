@@ -273,7 +273,7 @@ namespace ReboundAnalyzer
 
         #endregion
 
-        #region 原有边框控制方法
+        #region 边框控制方法
 
         /// <summary>
         /// If the row or the cell does not exist, the call does nothing.
@@ -393,7 +393,7 @@ namespace ReboundAnalyzer
 
         #endregion
 
-        #region 新增：单元格合并
+        #region 单元格合并方法
 
         public static void MergeHorizontal(this XWPFTable table, int rowIndex,
             int startCol, int endCol)
